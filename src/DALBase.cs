@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Bralerio.Shared.DataAccess;
+
+namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
+{
+    /// <summary>
+    /// What the data-access classes share: the DataLib they are built with, and the writing and
+    /// reading of a table's rows by column name. Only names that are the table's own columns
+    /// reach the SQL; every value goes as a parameter.
+    /// </summary>
+    public abstract class DALBase
+    {
+        protected DataLib dataLibrary = null;
+
+        protected DALBase(DataLib datalib)
+        {
+            dataLibrary = datalib;
+        }
+
+        protected List<string> GetColumns(string tableName)
+        {
+            DataTable dtColumns = dataLibrary.ExecuteDataTable("SELECT name FROM pragma_table_info(@TableName)", new DBParameters { { "TableName", tableName } });
+            return dtColumns.Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToList();
+        }
+
+        /// <summary>
+        /// Writes one row from the values whose names are the table's columns, and returns the
+        /// new id.
+        /// </summary>
+        protected int InsertRow(string tableName, DBParameters values)
+        {
+            List<string> columns = GetColumns(tableName).Where(c => values[c] != null).ToList();
+            string sql = "INSERT INTO " + tableName + " (" + string.Join(", ", columns) + ") VALUES ("
+                + string.Join(", ", columns.Select(c => "@" + values[c].Name)) + "); SELECT last_insert_rowid();";
+            return Convert.ToInt32(dataLibrary.ExecuteScalar(sql, values));
+        }
+
+        /// <summary>
+        /// Writes each row of the DataTable, with the extra values added to every row, and returns
+        /// the new ids in order.
+        /// </summary>
+        protected List<int> InsertRows(string tableName, DataTable rows, DBParameters extra = null)
+        {
+            List<int> ids = new List<int>();
+            foreach (DataRow row in rows.Rows)
+            {
+                ids.Add(InsertRow(tableName, RowValues(row, extra)));
+            }
+            return ids;
+        }
+
+        /// <summary>
+        /// The row's values by column name; an extra value takes the place of the row's own.
+        /// </summary>
+        protected static DBParameters RowValues(DataRow row, DBParameters extra = null)
+        {
+            DBParameters values = new DBParameters();
+            foreach (DataColumn column in row.Table.Columns)
+            {
+                if (extra == null || extra[column.ColumnName] == null)
+                {
+                    values.Add(column.ColumnName, row[column]);
+                }
+            }
+            foreach (DBParameter parameter in extra ?? new DBParameters())
+            {
+                values.Add(parameter.Name, parameter.Value);
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// Sets the table's columns named in values on the rows whose key columns equal the values
+        /// of the same names, and returns the number of rows changed.
+        /// </summary>
+        protected int UpdateRows(string tableName, DBParameters values, params string[] keyColumns)
+        {
+            List<string> columns = GetColumns(tableName).Where(c => values[c] != null && !keyColumns.Contains(c, StringComparer.OrdinalIgnoreCase)).ToList();
+            string sql = "UPDATE " + tableName + " SET " + string.Join(", ", columns.Select(c => c + " = @" + values[c].Name))
+                + " WHERE " + string.Join(" AND ", keyColumns.Select(k => k + " = @" + values[k].Name));
+            return dataLibrary.ExecuteNonQuery(sql, values);
+        }
+
+        /// <summary>
+        /// The rows of the table whose columns equal the values of the same names; values that
+        /// name no column are left out.
+        /// </summary>
+        protected DataTable SelectRows(string tableName, DBParameters filters, string orderBy = null)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM " + tableName + WhereClause(tableName, filters)
+                + (orderBy == null ? "" : " ORDER BY " + orderBy), filters);
+        }
+
+        protected string WhereClause(string tableName, DBParameters filters, string alias = null)
+        {
+            List<string> columns = filters == null ? new List<string>() : GetColumns(tableName).Where(c => filters[c] != null).ToList();
+            return columns.Count == 0 ? "" : " WHERE " + string.Join(" AND ", columns.Select(c => (alias == null ? "" : alias + ".") + c + " = @" + filters[c].Name));
+        }
+    }
+}
