@@ -1,43 +1,379 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Bralerio.AppServices.DataAccess.IDAL.VMGold.MFWE;
 using Bralerio.Shared.DataAccess;
 
 namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 {
+    /// <summary>
+    /// The BSE side: logins, distributors and scheme masters, client registration, mandates,
+    /// purchase orders, systematic plans, groups and members, service requests and brokerage.
+    /// </summary>
     public class OnlineTransactionDAL : DALBase, IOnlineTransactionDAL
     {
         public OnlineTransactionDAL(DataLib datalib) : base(datalib)
         {
         }
 
-        public DataTable GetBSEInvestorOrderDeta(int grouID, int fromPage, int tillPage, string whereClause, string orderByClause)
-        {
-            throw new NotImplementedException();
-        }
+        #region BSE StAR and NSE logins
 
+        /// <summary>
+        /// The IFA's logins; with a client code, only the login the client is registered under.
+        /// </summary>
         public DataTable GetBSELoginDetail(string ifaid, string clieCode)
         {
-            throw new NotImplementedException();
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_LogiDeta WHERE IFAID = @IFAID AND (COALESCE(@BSEClieCode, '') = '' "
+                + "OR LogiDetaID IN (SELECT LogiDetaID FROM BSE_CustRegi WHERE BSEClieCode = @BSEClieCode)) ORDER BY LogiDetaID",
+                new DBParameters { { "IFAID", ifaid }, { "BSEClieCode", clieCode } });
         }
 
-        public DataTable GetEUINNo(string arnCode)
+        /// <summary>
+        /// Writes each login row with the flags, password and IFA given, maps it to the rows'
+        /// members and to the AMCs in dtempamcs, and unmaps the comma-separated deleteMemb.
+        /// </summary>
+        public bool SaveBSEStarLoginData(DataTable dtSaveBSEData, int DefaMobiOrder, string Password, int ifaid, bool isOrderConfirm, DataTable dtempamcs, string deleteMemb)
         {
-            throw new NotImplementedException();
+            DBParameters extra = new DBParameters { { "DefaMobiOrder", DefaMobiOrder }, { "Password", Password }, { "IFAID", ifaid }, { "IsOrdeConf", isOrderConfirm } };
+            foreach (DataRow row in dtSaveBSEData.Rows)
+            {
+                DBParameters values = RowValues(row, extra);
+                values.Add("LogiDetaID", InsertRow("BSE_LogiDeta", values));
+                if (values["MembID"] != null)
+                {
+                    InsertRow("BSE_LogiDeta_Map", values);
+                }
+                InsertRows("BSE_LogiDeta_AMC", dtempamcs ?? new DataTable(), new DBParameters { { "LogiDetaID", values["LogiDetaID"].Value } });
+            }
+            dataLibrary.ExecuteNonQuery("DELETE FROM BSE_LogiDeta_Map WHERE instr(',' || @DeleteMemb || ',', ',' || MembID || ',') > 0",
+                new DBParameters { { "DeleteMemb", (deleteMemb ?? "").Replace(" ", "") } });
+            return dtSaveBSEData.Rows.Count > 0;
         }
 
-        public DataSet GetEUINNOMobileApp(int distID)
+        /// <summary>
+        /// The logins, their AMCs and their members.
+        /// </summary>
+        public DataSet GetBSEStarLoginData()
         {
-            throw new NotImplementedException();
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_LogiDeta ORDER BY LogiDetaID; SELECT * FROM BSE_LogiDeta_AMC ORDER BY LogiDetaID, AMCID; "
+                + "SELECT * FROM BSE_LogiDeta_Map ORDER BY LogiDetaID, MembID;");
+        }
+
+        public DataTable GetBSELogiDeta()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_LogiDeta ORDER BY LogiDetaID");
+        }
+
+        public bool CheckBSELogiDetaID(int LogiDetaID)
+        {
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_LogiDeta WHERE LogiDetaID = @LogiDetaID", new DBParameters { { "LogiDetaID", LogiDetaID } })) > 0;
+        }
+
+        /// <summary>
+        /// As the summary in the business class says, each row carries the member's id as
+        /// LogiDetaID and the passwords as Password1 to Password3.
+        /// </summary>
+        public bool UpdateLoginPassword(DataTable dtLogi)
+        {
+            int changed = 0;
+            foreach (DataRow row in dtLogi.Rows)
+            {
+                changed += dataLibrary.ExecuteNonQuery("UPDATE BSE_LogiDeta_Map SET Password1 = @Password1, Password2 = @Password2, Password3 = @Password3 WHERE MembID = @LogiDetaID",
+                    RowValues(row));
+            }
+            return changed > 0;
+        }
+
+        public DataTable GetLogiDetaIDByPAN(string PAN)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT DISTINCT LogiDetaID, CustRegiID, MembID FROM BSE_CustRegi WHERE PanNo = @PanNo", new DBParameters { { "PanNo", PAN } });
+        }
+
+        /// <summary>
+        /// The login the member is mapped to.
+        /// </summary>
+        public string GetBselogIDbyMem(int membid)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT LogiDetaID FROM BSE_LogiDeta_Map WHERE MembID = @MembID ORDER BY LogiMapID DESC LIMIT 1",
+                new DBParameters { { "MembID", membid } }));
+        }
+
+        /// <summary>
+        /// The login that belongs to the member.
+        /// </summary>
+        public string GetBselogIDbyMembLogiID(int membid)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT LogiDetaID FROM BSE_LogiDeta WHERE MembID = @MembID ORDER BY LogiDetaID DESC LIMIT 1",
+                new DBParameters { { "MembID", membid } }));
+        }
+
+        public DataTable GetCustMobilePackName(int IFAID)
+        {
+            return SelectRows("IFA_MobiAppl", new DBParameters { { "IFAID", IFAID } });
         }
 
         public DataTable GetNSELoginDetail()
         {
-            throw new NotImplementedException();
+            return dataLibrary.ExecuteDataTable("SELECT * FROM NSE_LogiDeta ORDER BY NSELogiDetaID");
+        }
+
+        public bool SaveNSELogiDeta(DataTable dtNSELogiDeta)
+        {
+            return InsertRows("NSE_LogiDeta", dtNSELogiDeta).Count > 0;
         }
 
         public DataTable GetNSEARNList()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT DISTINCT ARNCode FROM NSE_LogiDeta WHERE ARNCode IS NOT NULL ORDER BY ARNCode");
+        }
+
+        #endregion
+
+        #region ARN, EUIN and sub-brokers
+
+        public DataTable GetEUINNo(string arnCode)
+        {
+            return SelectRows("ARN_EUIN", new DBParameters { { "ARNCode", arnCode } }, "EUINNo");
+        }
+
+        public DataTable GetEUINNo()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM ARN_EUIN ORDER BY EUINNo");
+        }
+
+        public DataSet GetEUINNOMobileApp(int distID)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM ARN_EUIN WHERE DistID = @DistID ORDER BY EUINNo", new DBParameters { { "DistID", distID } });
+        }
+
+        /// <summary>
+        /// callFrom "SubBroker" gives the EUIN's sub-brokers; any other value the EUIN with its
+        /// ARN.
+        /// </summary>
+        public DataTable GetSubBrokerARNInfo(string callFrom, string euinNo)
+        {
+            return dataLibrary.ExecuteDataTable(callFrom == "SubBroker"
+                ? "SELECT * FROM ARN_SubBrok WHERE EUINNo = @EUINNo ORDER BY SubBrokCode"
+                : "SELECT e.EUINNo, e.EmplName, a.* FROM ARN_EUIN e JOIN ARN_Mast a ON a.ARNCode = e.ARNCode WHERE e.EUINNo = @EUINNo",
+                new DBParameters { { "EUINNo", euinNo } });
+        }
+
+        public DataTable Getarninfo()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM ARN_Mast ORDER BY ARNCode");
+        }
+
+        public DataTable GetSubBroker()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM ARN_SubBrok ORDER BY SubBrokName");
+        }
+
+        public DataTable GetEUINSubBroker()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT e.EUINNo, e.EmplName, s.SubBrokCode, s.SubBrokName FROM ARN_EUIN e LEFT JOIN ARN_SubBrok s ON s.EUINNo = e.EUINNo ORDER BY e.EUINNo");
+        }
+
+        public DataTable GetSubBrokerCodeForMobile(string EUINNo)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT SubBrokCode, SubBrokName FROM ARN_SubBrok WHERE EUINNo = @EUINNo ORDER BY SubBrokCode", new DBParameters { { "EUINNo", EUINNo } });
+        }
+
+        /// <summary>
+        /// The ARN that the login holds and the one that the client's registration holds, as
+        /// "login,client".
+        /// </summary>
+        public string CheckARNEntry(int LogiDetaID, int CustRegiID)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT COALESCE((SELECT ARNCode FROM BSE_LogiDeta WHERE LogiDetaID = @LogiDetaID), '') || ',' "
+                + "|| COALESCE((SELECT ARNCode FROM BSE_CustRegi WHERE CustRegiID = @CustRegiID), '')",
+                new DBParameters { { "LogiDetaID", LogiDetaID }, { "CustRegiID", CustRegiID } }));
+        }
+
+        #endregion
+
+        #region AMCs, schemes, amounts, NAVs and SIP/STP days
+
+        private const string SchemeAllowsType = "((@Type = 'P' AND f.PurcAllow = 1) OR (@Type = 'R' AND f.RedeAllow = 1) OR (@Type = 'S' AND f.SwitAllow = 1))";
+
+        public DataTable GetAMCsWithRegiCode()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_AMC WHERE COALESCE(RegiCode, '') <> '' ORDER BY AMCName");
+        }
+
+        public DataTable GetBSEAMCid(string amccode)
+        {
+            return SelectRows("BSE_AMC", new DBParameters { { "AMCCode", amccode } });
+        }
+
+        public DataTable GetBSEAMCCode(int AMCID)
+        {
+            return SelectRows("BSE_AMC", new DBParameters { { "AMCID", AMCID } });
+        }
+
+        public DataTable GetBSEAMCList(string callFrom, int distID, string ClientCode = null)
+        {
+            return GetBSEAMCList_MyWealth(callFrom, distID, ClientCode, 0);
+        }
+
+        /// <summary>
+        /// callFrom "Dist" keeps the AMCs mapped to the distributor, any other value all AMCs; a
+        /// client code keeps those of the client's login, a MembID those of the member's login.
+        /// </summary>
+        public DataTable GetBSEAMCList_MyWealth(string callFrom, int distID, string ClientCode, int MembID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_AMC WHERE (@CallFrom <> 'Dist' OR AMCID IN (SELECT AMCID FROM BSE_DistAMC_Map WHERE DistID = @DistID)) "
+                + "AND (COALESCE(@BSEClieCode, '') = '' OR AMCID IN (SELECT a.AMCID FROM BSE_LogiDeta_AMC a JOIN BSE_CustRegi c ON c.LogiDetaID = a.LogiDetaID WHERE c.BSEClieCode = @BSEClieCode)) "
+                + "AND (@MembID = 0 OR AMCID IN (SELECT a.AMCID FROM BSE_LogiDeta_AMC a JOIN BSE_LogiDeta_Map m ON m.LogiDetaID = a.LogiDetaID WHERE m.MembID = @MembID)) ORDER BY AMCName",
+                new DBParameters { { "CallFrom", callFrom }, { "DistID", distID }, { "BSEClieCode", ClientCode }, { "MembID", MembID } });
+        }
+
+        /// <summary>
+        /// The scheme codes of the scheme whose limits take the amount.
+        /// </summary>
+        public DataTable GetBSESchemeCode(string SchemeName, decimal SchemeAmount)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_Fund WHERE FundName = @FundName AND @Amount BETWEEN MinAmt AND MaxAmt ORDER BY MinAmt",
+                new DBParameters { { "FundName", SchemeName }, { "Amount", SchemeAmount } });
+        }
+
+        /// <summary>
+        /// Type P, R or S: the schemes of the AMC and unique number that allow a purchase, a
+        /// redemption or a switch of the amount.
+        /// </summary>
+        public DataTable GetSchemeCodeForRedem(string Type, string BSEAMCCode, string UniqueNo, string amount)
+        {
+            return GetSchemeCodeForType("a.AMCCode", Type, BSEAMCCode, UniqueNo, amount);
+        }
+
+        public DataTable GetSwitchShcemeCode(string Type, string AmcID, string UniqID, string Amt)
+        {
+            return GetSchemeCodeForType("a.AMCID", Type, AmcID, UniqID, Amt);
+        }
+
+        private DataTable GetSchemeCodeForType(string amcColumn, string type, string amc, string uniqueNo, string amount)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT f.*, a.AMCCode FROM BSE_Fund f JOIN BSE_AMC a ON a.AMCID = f.AMCID WHERE " + amcColumn + " = @AMC "
+                + "AND f.UniqueNo = @UniqueNo AND CAST(@Amount AS REAL) BETWEEN f.MinAmt AND f.MaxAmt AND " + SchemeAllowsType,
+                new DBParameters { { "AMC", amc }, { "UniqueNo", uniqueNo }, { "Amount", amount }, { "Type", type } });
+        }
+
+        public DataTable GetFundMaxMinAmount(string schemeCode)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT SchemeCode, MinAmt, MaxAmt FROM BSE_Fund WHERE SchemeCode = @SchemeCode", new DBParameters { { "SchemeCode", schemeCode } });
+        }
+
+        public string GetBSEFundMinAmt(int FundID, int Unique_No, bool IsSIP = false, string Frequency = "Monthly")
+        {
+            return GetPlanMinAmt("SIP", FundID, Unique_No, IsSIP, Frequency);
+        }
+
+        public string GetBSEFundMinAmtSTP(int FundID, int Unique_No, bool IsSTP = false, string Frequency = "Monthly")
+        {
+            return GetPlanMinAmt("STP", FundID, Unique_No, IsSTP, Frequency);
+        }
+
+        /// <summary>
+        /// The scheme's lump-sum minimum, or with the flag set its plan minimum for the frequency.
+        /// </summary>
+        private string GetPlanMinAmt(string planType, int fundID, int uniqueNo, bool isPlan, string frequency)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar(isPlan
+                ? "SELECT p.MinAmt FROM BSE_PlanDays p JOIN BSE_Fund f ON f.FundID = p.FundID WHERE p.PlanType = @PlanType AND f.FundID = @FundID AND f.UniqueNo = @UniqueNo AND p.Frequency = @Frequency"
+                : "SELECT MinAmt FROM BSE_Fund WHERE FundID = @FundID AND UniqueNo = @UniqueNo",
+                new DBParameters { { "PlanType", planType }, { "FundID", fundID }, { "UniqueNo", uniqueNo }, { "Frequency", frequency } }));
+        }
+
+        public DataTable GetSipFundDetails(int FundID, int Unique_No, string Frequency = "Monthly")
+        {
+            return dataLibrary.ExecuteDataTable("SELECT f.FundName, f.SchemeCode, p.* FROM BSE_PlanDays p JOIN BSE_Fund f ON f.FundID = p.FundID "
+                + "WHERE p.PlanType = 'SIP' AND f.FundID = @FundID AND f.UniqueNo = @UniqueNo AND p.Frequency = @Frequency",
+                new DBParameters { { "FundID", FundID }, { "UniqueNo", Unique_No }, { "Frequency", Frequency } });
+        }
+
+        /// <summary>
+        /// By the fund's id, or else by its registrar code and dividend type.
+        /// </summary>
+        public string GetFundName(int FundID, string RegifundCode, string DividentType)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT FundName FROM BSE_Fund WHERE FundID = @FundID OR (RegiFundCode = @RegiFundCode AND DiviType = @DiviType) "
+                + "ORDER BY FundID = @FundID DESC LIMIT 1", new DBParameters { { "FundID", FundID }, { "RegiFundCode", RegifundCode }, { "DiviType", DividentType } }));
+        }
+
+        public DataTable GetFundDetails(DBParameters parameters)
+        {
+            return SelectRows("BSE_Fund", parameters, "FundName");
+        }
+
+        public DataTable GetISINDetails(string FundID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT FundID, FundName, ISIN FROM BSE_Fund WHERE FundID = @FundID", new DBParameters { { "FundID", FundID } });
+        }
+
+        public DataTable GetReinvesttag(string fundname)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT FundID, FundName, ReinvTag FROM BSE_Fund WHERE FundName = @FundName", new DBParameters { { "FundName", fundname } });
+        }
+
+        public DataTable Getnavbyfundid(int FundID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_FundNAV WHERE FundID = @FundID ORDER BY NAVDate DESC LIMIT 1", new DBParameters { { "FundID", FundID } });
+        }
+
+        /// <summary>
+        /// The fund's first and latest NAV and the percentage return between them.
+        /// </summary>
+        public DataTable GetFundReturnValue(int FundID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT f.NAVDate AS FromDate, f.NAV AS FromNAV, l.NAVDate AS ToDate, l.NAV AS ToNAV, ROUND((l.NAV / f.NAV - 1) * 100, 2) AS ReturnValue "
+                + "FROM (SELECT * FROM BSE_FundNAV WHERE FundID = @FundID ORDER BY NAVDate LIMIT 1) f, (SELECT * FROM BSE_FundNAV WHERE FundID = @FundID ORDER BY NAVDate DESC LIMIT 1) l",
+                new DBParameters { { "FundID", FundID } });
+        }
+
+        /// <summary>
+        /// The folio's units at the fund's latest NAV.
+        /// </summary>
+        public DataTable GetMarketValue(int fundID, int foliID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT f.FoliID, f.FoliNumb, f.Units, n.NAV, n.NAVDate, ROUND(f.Units * n.NAV, 2) AS MarketValue FROM BSE_Foli f "
+                + "JOIN BSE_FundNAV n ON n.NAVID = (SELECT NAVID FROM BSE_FundNAV WHERE FundID = @FundID ORDER BY NAVDate DESC LIMIT 1) WHERE f.FoliID = @FoliID",
+                new DBParameters { { "FundID", fundID }, { "FoliID", foliID } });
+        }
+
+        public DataSet GetSipdays(int amcID, int fundid = 0, string Frequency = "")
+        {
+            return GetPlanDays("SIP", amcID, fundid, Frequency);
+        }
+
+        public DataSet GetSTpdays(int amcID, int fundid = 0, string Frequency = "")
+        {
+            return GetPlanDays("STP", amcID, fundid, Frequency);
+        }
+
+        /// <summary>
+        /// The AMC's plan days; fund 0 and an empty frequency keep all.
+        /// </summary>
+        private DataSet GetPlanDays(string planType, int amcID, int fundID, string frequency)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_PlanDays WHERE PlanType = @PlanType AND AMCID = @AMCID AND (@FundID = 0 OR FundID = @FundID) "
+                + "AND (COALESCE(@Frequency, '') = '' OR Frequency = @Frequency) ORDER BY FundID, Frequency",
+                new DBParameters { { "PlanType", planType }, { "AMCID", amcID }, { "FundID", fundID }, { "Frequency", frequency } });
+        }
+
+        /// <summary>
+        /// The SIP and STP days of the scheme, by AMC code and scheme code.
+        /// </summary>
+        public DataSet GetSTPSipdays(string AMC_Code, string product_Code)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT p.* FROM BSE_PlanDays p JOIN BSE_AMC a ON a.AMCID = p.AMCID JOIN BSE_Fund f ON f.FundID = p.FundID "
+                + "WHERE a.AMCCode = @AMCCode AND f.SchemeCode = @SchemeCode ORDER BY p.PlanType, p.Frequency",
+                new DBParameters { { "AMCCode", AMC_Code }, { "SchemeCode", product_Code } });
+        }
+
+        #endregion
+
+        public DataTable GetBSEInvestorOrderDeta(int grouID, int fromPage, int tillPage, string whereClause, string orderByClause)
         {
             throw new NotImplementedException();
         }
@@ -77,21 +413,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetMarketValue(int fundID, int foliID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetSubBrokerARNInfo(string callFrom, string euinNo)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetSipdays(int amcID, int fundid = 0, string Frequency = "")
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetBSEXSIPOrderDeta(string xsipOrderID)
         {
             throw new NotImplementedException();
@@ -103,11 +424,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool DeleteXsipRegistrationData(int xsipID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetFundMaxMinAmount(string schemeCode)
         {
             throw new NotImplementedException();
         }
@@ -147,16 +463,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetAMCsWithRegiCode()
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetEUINNo()
-        {
-            throw new NotImplementedException();
-        }
-
         public DataSet GetBSEOrderPlacementData(string OrderID)
         {
             throw new NotImplementedException();
@@ -172,27 +478,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable Getarninfo()
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSESchemeCode(string SchemeName, decimal SchemeAmount)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetSchemeCodeForRedem(string Type, string BSEAMCCode, string UniqueNo, string amount)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetBSEXSIPRegistrationRow(int xsipID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetSubBroker()
         {
             throw new NotImplementedException();
         }
@@ -207,17 +493,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetBSEAMCid(string amccode)
-        {
-            throw new NotImplementedException();
-        }
-
         public string GetMaxClieCodeForBSEOfflineMode()
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEAMCList(string callFrom, int distID, string ClientCode = null)
         {
             throw new NotImplementedException();
         }
@@ -292,32 +568,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool SaveBSEStarLoginData(DataTable dtSaveBSEData, int DefaMobiOrder, string Password, int ifaid, bool isOrderConfirm, DataTable dtempamcs, string deleteMemb)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool SaveNSELogiDeta(DataTable dtNSELogiDeta)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetBSEStarLoginData()
-        {
-            throw new NotImplementedException();
-        }
-
         public DataSet GetPurchaseDetails(int membID, string CustRegiId, string CallFrom)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable Getnavbyfundid(int FundID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEAMCCode(int AMCID)
         {
             throw new NotImplementedException();
         }
@@ -462,11 +713,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetCustMobilePackName(int IFAID)
-        {
-            throw new NotImplementedException();
-        }
-
         public int CheckDuplicateMandateID(string MandateID)
         {
             throw new NotImplementedException();
@@ -482,27 +728,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public string GetBSEFundMinAmt(int FundID, int Unique_No, bool IsSIP = false, string Frequency = "Monthly")
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetFundReturnValue(int FundID)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataSet GetBSESIPCustomerMandateData(int MembID, string BSEClientCode)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetSwitchShcemeCode(string Type, string AmcID, string UniqID, string Amt)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string GetFundName(int FundID, string RegifundCode, string DividentType)
         {
             throw new NotImplementedException();
         }
@@ -548,11 +774,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public DataTable GetMandateListECR(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetFundDetails(DBParameters parameters)
         {
             throw new NotImplementedException();
         }
@@ -632,11 +853,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetBSELogiDeta()
-        {
-            throw new NotImplementedException();
-        }
-
         public bool SaveBSECustLogiDetaMap(int RegiID, int LogiDetaID, int UserID, string Remark, string CheckedMembID)
         {
             throw new NotImplementedException();
@@ -652,22 +868,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetEUINSubBroker()
-        {
-            throw new NotImplementedException();
-        }
-
         public bool UpdateMandateFileBSE(int MandRegiID, string MandRemark = "")
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetSubBrokerCodeForMobile(string EUINNo)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEAMCList_MyWealth(string callFrom, int distID, string ClientCode, int MembID)
         {
             throw new NotImplementedException();
         }
@@ -678,11 +879,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool UpdateOrderStatus(DataTable dtOrderStatus)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string CheckARNEntry(int LogiDetaID, int CustRegiID)
         {
             throw new NotImplementedException();
         }
@@ -707,27 +903,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetISINDetails(string FundID)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool SaveVideoKycData(DataTable dtVideoKyc)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateLoginPassword(DataTable dtLogi)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetSipFundDetails(int FundID, int Unique_No, string Frequency = "Monthly")
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool CheckBSELogiDetaID(int LogiDetaID)
         {
             throw new NotImplementedException();
         }
@@ -738,11 +914,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool UpdateBSEDocStatus(DataTable dtDocStatus)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetLogiDetaIDByPAN(string PAN)
         {
             throw new NotImplementedException();
         }
@@ -762,22 +933,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public string GetBselogIDbyMem(int membid)
-        {
-            throw new NotImplementedException();
-        }
-
         public string GetCustRegiID(string custid)
         {
             throw new NotImplementedException();
         }
 
         public bool CheckDuplicateBSECustLogiMap(string custid, string bselogiid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string GetBselogIDbyMembLogiID(int membid)
         {
             throw new NotImplementedException();
         }
@@ -817,27 +978,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataSet GetSTPSipdays(string AMC_Code, string product_Code)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetPendingMandateStatus()
-        {
-            throw new NotImplementedException();
-        }
-
-        public string GetBSEFundMinAmtSTP(int FundID, int Unique_No, bool IsSTP = false, string Frequency = "Monthly")
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetSTpdays(int amcID, int fundid = 0, string Frequency = "")
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetReinvesttag(string fundname)
         {
             throw new NotImplementedException();
         }

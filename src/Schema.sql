@@ -136,3 +136,155 @@ CREATE TABLE NSE_Master (
     MastCode TEXT,
     MastDesc TEXT
 );
+
+-- BSE StAR logins, their members and AMCs
+CREATE TABLE BSE_LogiDeta (
+    LogiDetaID INTEGER PRIMARY KEY,
+    IFAID INTEGER,
+    MembID INTEGER,
+    LogiName TEXT,
+    BSEMembCode TEXT,
+    ARNCode TEXT,
+    PAN TEXT,
+    Password TEXT,
+    DefaMobiOrder INTEGER DEFAULT 0,
+    IsOrdeConf INTEGER DEFAULT 0,
+    CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE BSE_LogiDeta_Map (
+    LogiMapID INTEGER PRIMARY KEY,
+    LogiDetaID INTEGER NOT NULL REFERENCES BSE_LogiDeta (LogiDetaID),
+    MembID INTEGER NOT NULL,
+    Password1 TEXT,
+    Password2 TEXT,
+    Password3 TEXT
+);
+
+CREATE TABLE BSE_LogiDeta_AMC (
+    LogiDetaID INTEGER NOT NULL REFERENCES BSE_LogiDeta (LogiDetaID),
+    AMCID INTEGER NOT NULL
+);
+
+CREATE TABLE IFA_MobiAppl (
+    IFAID INTEGER PRIMARY KEY,
+    PackName TEXT
+);
+
+CREATE TABLE NSE_LogiDeta (
+    NSELogiDetaID INTEGER PRIMARY KEY,
+    IFAID INTEGER,
+    ARNCode TEXT,
+    EUINNo TEXT,
+    LogiName TEXT,
+    Password TEXT,
+    BrokCode TEXT
+);
+
+-- Distributors: ARN, EUIN and sub-brokers
+CREATE TABLE ARN_Mast (
+    ARNID INTEGER PRIMARY KEY,
+    ARNCode TEXT,
+    ARNName TEXT,
+    DistID INTEGER
+);
+
+CREATE TABLE ARN_EUIN (
+    EUINID INTEGER PRIMARY KEY,
+    ARNCode TEXT,
+    EUINNo TEXT,
+    EmplName TEXT,
+    DistID INTEGER
+);
+
+CREATE TABLE ARN_SubBrok (
+    SubBrokID INTEGER PRIMARY KEY,
+    SubBrokCode TEXT,
+    SubBrokName TEXT,
+    ARNCode TEXT,
+    EUINNo TEXT
+);
+
+-- AMCs, schemes, NAVs, folios and systematic plan days
+CREATE TABLE BSE_AMC (
+    AMCID INTEGER PRIMARY KEY,
+    AMCCode TEXT,
+    AMCName TEXT,
+    RegiCode TEXT
+);
+
+CREATE TABLE BSE_DistAMC_Map (
+    DistID INTEGER NOT NULL,
+    AMCID INTEGER NOT NULL REFERENCES BSE_AMC (AMCID)
+);
+
+CREATE TABLE BSE_Fund (
+    FundID INTEGER PRIMARY KEY,
+    AMCID INTEGER REFERENCES BSE_AMC (AMCID),
+    FundName TEXT,
+    SchemeCode TEXT,
+    RegiFundCode TEXT,
+    UniqueNo INTEGER,
+    DiviType TEXT,
+    ReinvTag TEXT,
+    ISIN TEXT,
+    FundCateID INTEGER,
+    MinAmt REAL,
+    MaxAmt REAL,
+    PurcAllow INTEGER DEFAULT 1,
+    RedeAllow INTEGER DEFAULT 1,
+    SwitAllow INTEGER DEFAULT 1
+);
+
+CREATE TABLE BSE_FundNAV (
+    NAVID INTEGER PRIMARY KEY,
+    FundID INTEGER NOT NULL REFERENCES BSE_Fund (FundID),
+    NAVDate TEXT NOT NULL,
+    NAV REAL NOT NULL
+);
+
+CREATE TABLE BSE_Foli (
+    FoliID INTEGER PRIMARY KEY,
+    FoliNumb TEXT,
+    MembID INTEGER,
+    FundID INTEGER REFERENCES BSE_Fund (FundID),
+    Units REAL
+);
+
+-- PlanType SIP or STP
+CREATE TABLE BSE_PlanDays (
+    PlanDaysID INTEGER PRIMARY KEY,
+    PlanType TEXT NOT NULL,
+    AMCID INTEGER REFERENCES BSE_AMC (AMCID),
+    FundID INTEGER REFERENCES BSE_Fund (FundID),
+    Frequency TEXT,
+    PlanDates TEXT,
+    MinAmt REAL,
+    MinInst INTEGER
+);
+
+-- BSE client registration
+CREATE TABLE BSE_CustRegi (
+    CustRegiID INTEGER PRIMARY KEY,
+    MembID INTEGER,
+    GrouID INTEGER,
+    LogiDetaID INTEGER REFERENCES BSE_LogiDeta (LogiDetaID),
+    UserID INTEGER,
+    BSEClieCode TEXT,
+    HoldID TEXT,
+    TaxStatus TEXT,
+    PanNo TEXT,
+    ClieApplName1 TEXT,
+    ClieApplName2 TEXT,
+    ClieApplName3 TEXT,
+    ARNCode TEXT,
+    StateCode TEXT,
+    RegiType INTEGER,
+    Status TEXT DEFAULT 'Pending',
+    Kyc INTEGER DEFAULT 0,
+    ClieSign1 TEXT,
+    ClieSign2 TEXT,
+    ClieSign3 TEXT,
+    CreaDate TEXT DEFAULT CURRENT_TIMESTAMP,
+    UpdaDate TEXT
+);
