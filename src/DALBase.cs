@@ -94,6 +94,14 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
                 + (orderBy == null ? "" : " ORDER BY " + orderBy), filters);
         }
 
+        /// <summary>
+        /// True where the column's value is one of the comma-separated values of the parameter.
+        /// </summary>
+        protected static string InList(string column, string parameterName)
+        {
+            return "instr(',' || REPLACE(@" + parameterName + ", ' ', '') || ',', ',' || " + column + " || ',') > 0";
+        }
+
         protected string WhereClause(string tableName, DBParameters filters, string alias = null)
         {
             List<string> columns = filters == null ? new List<string>() : GetColumns(tableName).Where(c => filters[c] != null).ToList();

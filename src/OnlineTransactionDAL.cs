@@ -47,8 +47,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
                 }
                 InsertRows("BSE_LogiDeta_AMC", dtempamcs ?? new DataTable(), new DBParameters { { "LogiDetaID", values["LogiDetaID"].Value } });
             }
-            dataLibrary.ExecuteNonQuery("DELETE FROM BSE_LogiDeta_Map WHERE instr(',' || @DeleteMemb || ',', ',' || MembID || ',') > 0",
-                new DBParameters { { "DeleteMemb", (deleteMemb ?? "").Replace(" ", "") } });
+            dataLibrary.ExecuteNonQuery("DELETE FROM BSE_LogiDeta_Map WHERE " + InList("MembID", "DeleteMemb"), new DBParameters { { "DeleteMemb", deleteMemb } });
             return dtSaveBSEData.Rows.Count > 0;
         }
 
@@ -373,32 +372,352 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         #endregion
 
+        #region Client registration
+
+        /// <summary>
+        /// Writes each client row, with the extra values, and the documents under the first
+        /// client; with mapLogin, each client is also mapped to its LogiDetaID. Returns the new
+        /// CustRegiIDs.
+        /// </summary>
+        private List<int> SaveClients(DataTable clients, DataTable documents, DBParameters extra, bool mapLogin)
+        {
+            List<int> ids = new List<int>();
+            foreach (DataRow row in clients.Rows)
+            {
+                DBParameters values = RowValues(row, extra);
+                values.Add("CustRegiID", InsertRow("BSE_CustRegi", values));
+                if (mapLogin)
+                {
+                    InsertRow("BSE_CustLogiDeta_Map", values);
+                }
+                ids.Add(Convert.ToInt32(values["CustRegiID"].Value));
+            }
+            if (documents != null && ids.Count > 0)
+            {
+                InsertRows("BSE_CustDocu", documents, new DBParameters { { "CustRegiID", ids[0] } });
+            }
+            return ids;
+        }
+
+        public string SaveRegistration(DataTable CustomerDetails, DataTable Documents)
+        {
+            return SaveClients(CustomerDetails, Documents, null, false)[0].ToString();
+        }
+
+        /// <summary>
+        /// As SaveRegistration, and maps the client to the login its row names.
+        /// </summary>
+        public string SaveRegistrationNew(DataTable CustomerDetails, DataTable Documents)
+        {
+            return SaveClients(CustomerDetails, Documents, null, true)[0].ToString();
+        }
+
+        /// <summary>
+        /// Writes the clients under the login and user given and returns their new CustRegiIDs,
+        /// comma-separated.
+        /// </summary>
+        public string SaveBSECustomer(DataTable CustomerDetails, string LogiDetaID, int UserID)
+        {
+            return string.Join(",", SaveClients(CustomerDetails, null, new DBParameters { { "LogiDetaID", LogiDetaID }, { "UserID", UserID } }, false));
+        }
+
+        /// <summary>
+        /// As SaveBSECustomer, and maps each client to the login.
+        /// </summary>
+        public string SaveBSECustomerNew(DataTable CustomerDetails, string LogiDetaID, int UserID)
+        {
+            return string.Join(",", SaveClients(CustomerDetails, null, new DBParameters { { "LogiDetaID", LogiDetaID }, { "UserID", UserID } }, true));
+        }
+
+        /// <summary>
+        /// The client and its documents.
+        /// </summary>
+        public DataSet GetRegistredCustomerDetails(int CustRegiId)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_CustRegi WHERE CustRegiID = @CustRegiID; SELECT * FROM BSE_CustDocu WHERE CustRegiID = @CustRegiID ORDER BY DocuID;",
+                new DBParameters { { "CustRegiID", CustRegiId } });
+        }
+
+        /// <summary>
+        /// The client, its documents and its logins.
+        /// </summary>
+        public DataSet GetRegistredCustomerDetailsNew(int CustRegiId)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_CustRegi WHERE CustRegiID = @CustRegiID; SELECT * FROM BSE_CustDocu WHERE CustRegiID = @CustRegiID ORDER BY DocuID; "
+                + "SELECT m.*, l.LogiName FROM BSE_CustLogiDeta_Map m JOIN BSE_LogiDeta l ON l.LogiDetaID = m.LogiDetaID WHERE m.CustRegiID = @CustRegiID;",
+                new DBParameters { { "CustRegiID", CustRegiId } });
+        }
+
+        public bool DeleteRegistredCustomerDetails(string CustRegiId)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM BSE_CustDocu WHERE CustRegiID = @CustRegiID; DELETE FROM BSE_CustLogiDeta_Map WHERE CustRegiID = @CustRegiID; "
+                + "DELETE FROM BSE_CustRegi WHERE CustRegiID = @CustRegiID;", new DBParameters { { "CustRegiID", CustRegiId } }) > 0;
+        }
+
+        public bool DeleteNSERegistredCustomerDetails(string NSEIIN)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM NSE_CustRegi WHERE NSEIIN = @NSEIIN", new DBParameters { { "NSEIIN", NSEIIN } }) > 0;
+        }
+
+        public DataTable GetPendingBSERegistration()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_CustRegi WHERE Status = 'Pending' ORDER BY CustRegiID");
+        }
+
+        /// <summary>
+        /// The pending client registered under the login.
+        /// </summary>
+        public DataTable GetBSEPendingRegistrationData(int custRegiID, int LogiDetaID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_CustRegi WHERE Status = 'Pending' AND CustRegiID = @CustRegiID AND LogiDetaID = @LogiDetaID",
+                new DBParameters { { "CustRegiID", custRegiID }, { "LogiDetaID", LogiDetaID } });
+        }
+
+        /// <summary>
+        /// The pending client mapped to the login, with the map's document status.
+        /// </summary>
+        public DataTable GetBSEPendingRegistrationDataNew(int custRegiID, int LogiDetaID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT c.*, m.LogiDetaID AS MapLogiDetaID, m.DocuStatus AS MapDocuStatus, m.DocuUploDate FROM BSE_CustRegi c "
+                + "JOIN BSE_CustLogiDeta_Map m ON m.CustRegiID = c.CustRegiID WHERE c.Status = 'Pending' AND c.CustRegiID = @CustRegiID AND m.LogiDetaID = @LogiDetaID",
+                new DBParameters { { "CustRegiID", custRegiID }, { "LogiDetaID", LogiDetaID } });
+        }
+
+        public DataTable GetBSEPendingRegistrationDataUsingMembID(int membID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_CustRegi WHERE Status = 'Pending' AND MembID = @MembID ORDER BY CustRegiID", new DBParameters { { "MembID", membID } });
+        }
+
+        public void UpdateBSECustRegiStatus(string clieCode, string status)
+        {
+            dataLibrary.ExecuteNonQuery("UPDATE BSE_CustRegi SET Status = @Status, UpdaDate = CURRENT_TIMESTAMP WHERE BSEClieCode = @BSEClieCode",
+                new DBParameters { { "Status", status }, { "BSEClieCode", clieCode } });
+        }
+
+        /// <summary>
+        /// Sets the status on the clients whose CustRegiIDs the rows carry.
+        /// </summary>
+        public bool UpdateClientRegiStatus(DataTable clientlist, string Status)
+        {
+            int changed = 0;
+            foreach (DataRow row in clientlist.Rows)
+            {
+                changed += UpdateRows("BSE_CustRegi", new DBParameters { { "CustRegiID", row["CustRegiID"] }, { "Status", Status } }, "CustRegiID");
+            }
+            return changed > 0;
+        }
+
+        /// <summary>
+        /// Each row carries a BSEClieCode and the Status BSE gave it.
+        /// </summary>
+        public void BSEBulkUpdateClientStatus(DataTable clientCode)
+        {
+            foreach (DataRow row in clientCode.Rows)
+            {
+                UpdateBSECustRegiStatus(row["BSEClieCode"].ToString(), row["Status"].ToString());
+            }
+        }
+
+        public bool CheckDuplicateBSEClientCode(string BSEClieCode)
+        {
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_CustRegi WHERE BSEClieCode = @BSEClieCode", new DBParameters { { "BSEClieCode", BSEClieCode } })) > 0;
+        }
+
+        /// <summary>
+        /// True when the member already has a client of this holding pattern and tax status with
+        /// the same joint applicants.
+        /// </summary>
+        public bool CheckDuplicateHoldingPattern(string HoldID, string TaxStatus, int MembID, string ClieApplName2, string ClieApplName3)
+        {
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_CustRegi WHERE HoldID = @HoldID AND TaxStatus = @TaxStatus AND MembID = @MembID "
+                + "AND COALESCE(ClieApplName2, '') = COALESCE(@ClieApplName2, '') AND COALESCE(ClieApplName3, '') = COALESCE(@ClieApplName3, '')",
+                new DBParameters { { "HoldID", HoldID }, { "TaxStatus", TaxStatus }, { "MembID", MembID }, { "ClieApplName2", ClieApplName2 }, { "ClieApplName3", ClieApplName3 } })) > 0;
+        }
+
+        /// <summary>
+        /// True when the PAN is registered for another member.
+        /// </summary>
+        public bool CheckDuplicatePanNo(string PanNo, int MembID)
+        {
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_CustRegi WHERE PanNo = @PanNo AND MembID <> @MembID",
+                new DBParameters { { "PanNo", PanNo }, { "MembID", MembID } })) > 0;
+        }
+
+        /// <summary>
+        /// The member's registered clients.
+        /// </summary>
+        public DataSet CheckDuplicateCust(int MembID)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_CustRegi WHERE MembID = @MembID ORDER BY CustRegiID", new DBParameters { { "MembID", MembID } });
+        }
+
+        /// <summary>
+        /// The highest client code, longer codes being higher.
+        /// </summary>
+        public string GetMaxClieCodeForBSEOfflineMode()
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT BSEClieCode FROM BSE_CustRegi WHERE BSEClieCode IS NOT NULL ORDER BY LENGTH(BSEClieCode) DESC, BSEClieCode DESC LIMIT 1"));
+        }
+
+        /// <summary>
+        /// The clients of the registration type created between the dates: one page of them, or
+        /// all for ExportType 1; then their count.
+        /// </summary>
+        public DataSet GetCustomerDataForBSE(int Regitype, int StartPage, int PageSize, int ExportType, string FromDate, string Todate)
+        {
+            const string Clients = "FROM BSE_CustRegi WHERE RegiType = @RegiType AND date(CreaDate) BETWEEN date(@FromDate) AND date(@ToDate)";
+            return dataLibrary.ExecuteDataSet("SELECT * " + Clients + " ORDER BY CustRegiID LIMIT CASE WHEN @ExportType = 1 THEN -1 ELSE @PageSize END "
+                + "OFFSET CASE WHEN @ExportType = 1 THEN 0 ELSE (@StartPage - 1) * @PageSize END; SELECT COUNT(*) AS TotalRows " + Clients + ";",
+                new DBParameters { { "RegiType", Regitype }, { "StartPage", StartPage }, { "PageSize", PageSize }, { "ExportType", ExportType }, { "FromDate", FromDate }, { "ToDate", Todate } });
+        }
+
+        /// <summary>
+        /// The member's clients, or the one that CustRegiId names, in the caller's order.
+        /// </summary>
+        public DataTable GetCustomerTableViewData(int membID, int CustRegiId, string Orderby)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_CustRegi WHERE MembID = @MembID AND (@CustRegiID = 0 OR CustRegiID = @CustRegiID)"
+                + (string.IsNullOrEmpty(Orderby) ? "" : " ORDER BY " + Orderby), new DBParameters { { "MembID", membID }, { "CustRegiID", CustRegiId } });
+        }
+
+        public bool UpdateKyc(int Membid, int RegiID, bool Kyc)
+        {
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_CustRegi SET Kyc = @Kyc WHERE MembID = @MembID AND CustRegiID = @CustRegiID",
+                new DBParameters { { "Kyc", Kyc }, { "MembID", Membid }, { "CustRegiID", RegiID } }) > 0;
+        }
+
+        /// <summary>
+        /// The CustRegiID of the client code.
+        /// </summary>
+        public string GetCustRegiID(string custid)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT CustRegiID FROM BSE_CustRegi WHERE BSEClieCode = @BSEClieCode", new DBParameters { { "BSEClieCode", custid } }));
+        }
+
+        public string GetBSEStateID(string stateCode)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT StateID FROM BSE_State WHERE StateCode = @StateCode", new DBParameters { { "StateCode", stateCode } }));
+        }
+
+        public string GetBSEStateCode(int stateID)
+        {
+            return Convert.ToString(dataLibrary.ExecuteScalar("SELECT StateCode FROM BSE_State WHERE StateID = @StateID", new DBParameters { { "StateID", stateID } }));
+        }
+
+        #endregion
+
+        #region Client documents, signatures and login mapping
+
+        /// <summary>
+        /// Each row names a document by DocuID and carries the columns to change.
+        /// </summary>
+        public bool UpdateBSECustDocument(DataTable dtdocument)
+        {
+            return dtdocument.Rows.Cast<DataRow>().Sum(row => UpdateRows("BSE_CustDocu", RowValues(row), "DocuID")) > 0;
+        }
+
+        /// <summary>
+        /// Each row carries a CustRegiID and the DocuStatus of the client and its documents.
+        /// </summary>
+        public bool UpdateBSEDocStatus(DataTable dtDocStatus)
+        {
+            return dtDocStatus.Rows.Cast<DataRow>().Sum(row => dataLibrary.ExecuteNonQuery("UPDATE BSE_CustRegi SET DocuStatus = @DocuStatus WHERE CustRegiID = @CustRegiID; "
+                + "UPDATE BSE_CustDocu SET DocuStatus = @DocuStatus WHERE CustRegiID = @CustRegiID;", RowValues(row))) > 0;
+        }
+
+        public bool UpdateBSEDocuStatLogiMap(int CustRegiID, int LogiDetaID, int DocuStatus, string DocuUploDate)
+        {
+            return UpdateRows("BSE_CustLogiDeta_Map", new DBParameters { { "CustRegiID", CustRegiID }, { "LogiDetaID", LogiDetaID }, { "DocuStatus", DocuStatus }, { "DocuUploDate", DocuUploDate } },
+                "CustRegiID", "LogiDetaID") > 0;
+        }
+
+        /// <summary>
+        /// Maps the client to the login, for the client's own member.
+        /// </summary>
+        public bool SaveBSECustLogiDetaMap(int RegiID, int LogiDetaID, int UserID, string Remark, string CheckedMembID)
+        {
+            return SaveCustLogiMaps("CustRegiID = @CustRegiID", RegiID, LogiDetaID, UserID, Remark, CheckedMembID);
+        }
+
+        /// <summary>
+        /// Maps every client of the comma-separated CheckedMembID to the login.
+        /// </summary>
+        public bool SaveBSECustLogiDetaMapByMemberID(int RegiID, int LogiDetaID, int UserID, string Remark, string CheckedMembID)
+        {
+            return SaveCustLogiMaps(InList("MembID", "CheckedMembID"), RegiID, LogiDetaID, UserID, Remark, CheckedMembID);
+        }
+
+        private bool SaveCustLogiMaps(string clients, int regiID, int logiDetaID, int userID, string remark, string checkedMembID)
+        {
+            return dataLibrary.ExecuteNonQuery("INSERT INTO BSE_CustLogiDeta_Map (CustRegiID, LogiDetaID, MembID, UserID, Remark) "
+                + "SELECT CustRegiID, @LogiDetaID, MembID, @UserID, @Remark FROM BSE_CustRegi WHERE " + clients,
+                new DBParameters { { "CustRegiID", regiID }, { "LogiDetaID", logiDetaID }, { "UserID", userID }, { "Remark", remark }, { "CheckedMembID", checkedMembID } }) > 0;
+        }
+
+        public bool CheckDuplicateBSECustLogiMap(string custid, string bselogiid)
+        {
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_CustLogiDeta_Map WHERE CustRegiID = @CustRegiID AND LogiDetaID = @LogiDetaID",
+                new DBParameters { { "CustRegiID", custid }, { "LogiDetaID", bselogiid } })) > 0;
+        }
+
+        public bool SaveUpdateCustSign(string clientcode, string clientsign1, string clientsign2, string clientsign3)
+        {
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_CustRegi SET ClieSign1 = @ClieSign1, ClieSign2 = @ClieSign2, ClieSign3 = @ClieSign3 WHERE BSEClieCode = @BSEClieCode",
+                new DBParameters { { "ClieSign1", clientsign1 }, { "ClieSign2", clientsign2 }, { "ClieSign3", clientsign3 }, { "BSEClieCode", clientcode } }) > 0;
+        }
+
+        #endregion
+
+        #region FATCA, video KYC, financial circumstances and risk appetite
+
+        public bool SaveFatcaRegistration(DataTable customeFatcaDetails)
+        {
+            return InsertRows("BSE_Fatca", customeFatcaDetails).Count > 0;
+        }
+
+        public bool UpdateFatcaDetailStatus(string membid, string status, string ResponseMsg, int StatFlag)
+        {
+            return UpdateRows("BSE_Fatca", new DBParameters { { "MembID", membid }, { "Status", status }, { "RespMsg", ResponseMsg }, { "StatFlag", StatFlag } }, "MembID") > 0;
+        }
+
+        public bool SaveVideoKycData(DataTable dtVideoKyc)
+        {
+            return InsertRows("BSE_VideoKyc", dtVideoKyc).Count > 0;
+        }
+
+        public DataSet VidioKycDetails(DBParameters parameters)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_VideoKyc" + WhereClause("BSE_VideoKyc", parameters) + " ORDER BY VideoKycID", parameters);
+        }
+
+        public bool SaveFinCirData(DataTable dtVideoKyc)
+        {
+            return InsertRows("BSE_FinCir", dtVideoKyc).Count > 0;
+        }
+
+        public DataSet GetFinCirData()
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_FinCir ORDER BY FinCirID");
+        }
+
+        /// <summary>
+        /// The risk profile whose score range holds the total score of the answers (AnswID) in
+        /// the rows, with that score.
+        /// </summary>
+        public DataSet GetRiskAppetiteData(DataTable dt)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT r.*, s.Score FROM BSE_RiskAppe r, (SELECT TOTAL(Score) AS Score FROM BSE_RiskAnsw WHERE " + InList("AnswID", "AnswIDs") + ") s "
+                + "WHERE s.Score BETWEEN r.MinScore AND r.MaxScore", new DBParameters { { "AnswIDs", string.Join(",", dt.Rows.Cast<DataRow>().Select(r => r["AnswID"])) } });
+        }
+
+        #endregion
+
         public DataTable GetBSEInvestorOrderDeta(int grouID, int fromPage, int tillPage, string whereClause, string orderByClause)
         {
             throw new NotImplementedException();
         }
 
         public int CheckDuplicateMandateCustomer(int membID, string holdPatt, int regType, string accno, string BSEClieCode, int LogiDetaID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetPendingBSERegistration()
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEPendingRegistrationData(int custRegiID, int LogiDetaID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEPendingRegistrationDataNew(int custRegiID, int LogiDetaID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEPendingRegistrationDataUsingMembID(int membID)
         {
             throw new NotImplementedException();
         }
@@ -429,11 +748,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool DeleteCustomerMandateDetail(int mandateID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void UpdateBSECustRegiStatus(string clieCode, string status)
         {
             throw new NotImplementedException();
         }
@@ -493,27 +807,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public string GetMaxClieCodeForBSEOfflineMode()
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetBSEXSIPOrderStatusDetail(string xsipOrderID)
         {
             throw new NotImplementedException();
         }
 
         public DataTable GetGroupMembData(int membID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveRegistration(DataTable CustomerDetails, DataTable Documents)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveRegistrationNew(DataTable CustomerDetails, DataTable Documents)
         {
             throw new NotImplementedException();
         }
@@ -538,32 +837,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataSet GetRegistredCustomerDetails(int CustRegiId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetRegistredCustomerDetailsNew(int CustRegiId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteRegistredCustomerDetails(string CustRegiId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteNSERegistredCustomerDetails(string NSEIIN)
-        {
-            throw new NotImplementedException();
-        }
-
         public string SavePuchaseDetails(DataTable PuchaseDetails)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateBSECustDocument(DataTable dtdocument)
         {
             throw new NotImplementedException();
         }
@@ -573,22 +847,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetCustomerTableViewData(int membID, int CustRegiId, string Orderby)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool DeletePurchaseOrderDetails(string OrderId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateClientRegiStatus(DataTable clientlist, string Status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void BSEBulkUpdateClientStatus(DataTable clientCode)
         {
             throw new NotImplementedException();
         }
@@ -603,32 +862,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool CheckDuplicateBSEClientCode(string BSEClieCode)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool CheckDuplicateHoldingPattern(string HoldID, string TaxStatus, int MembID, string ClieApplName2, string ClieApplName3)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool CheckDuplicatePanNo(string PanNo, int MembID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet CheckDuplicateCust(int MembID)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataSet GetPurchaseDetailsByOrderID(string OrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetCustomerDataForBSE(int Regitype, int StartPage, int PageSize, int ExportType, string FromDate, string Todate)
         {
             throw new NotImplementedException();
         }
@@ -638,17 +872,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public string GetBSEStateID(string stateCode)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetBSECurrentOrderStatus(string orderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string GetBSEStateCode(int stateID)
         {
             throw new NotImplementedException();
         }
@@ -679,16 +903,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool DeleteNSEMandateDetail(int mandateID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveBSECustomer(DataTable CustomerDetails, string LogiDetaID, int UserID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveBSECustomerNew(DataTable CustomerDetails, string LogiDetaID, int UserID)
         {
             throw new NotImplementedException();
         }
@@ -738,22 +952,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool UpdateKyc(int Membid, int RegiID, bool Kyc)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool UpdateOrderConfirmationByBSE_orderAgain(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateFatcaDetailStatus(string membid, string status, string ResponseMsg, int StatFlag)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool SaveFatcaRegistration(DataTable customeFatcaDetails)
         {
             throw new NotImplementedException();
         }
@@ -853,21 +1052,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool SaveBSECustLogiDetaMap(int RegiID, int LogiDetaID, int UserID, string Remark, string CheckedMembID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool SaveBSECustLogiDetaMapByMemberID(int RegiID, int LogiDetaID, int UserID, string Remark, string CheckedMembID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateBSEDocuStatLogiMap(int CustRegiID, int LogiDetaID, int DocuStatus, string DocuUploDate)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool UpdateMandateFileBSE(int MandRegiID, string MandRemark = "")
         {
             throw new NotImplementedException();
@@ -879,11 +1063,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool UpdateOrderStatus(DataTable dtOrderStatus)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool SaveUpdateCustSign(string clientcode, string clientsign1, string clientsign2, string clientsign3)
         {
             throw new NotImplementedException();
         }
@@ -903,42 +1082,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool SaveVideoKycData(DataTable dtVideoKyc)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataSet CheckMandateIFSCCode(string IFSCCode)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateBSEDocStatus(DataTable dtDocStatus)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool SaveFinCirData(DataTable dtVideoKyc)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetFinCirData()
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetRiskAppetiteData(DataTable dt)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string GetCustRegiID(string custid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool CheckDuplicateBSECustLogiMap(string custid, string bselogiid)
         {
             throw new NotImplementedException();
         }
@@ -994,11 +1138,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public DataTable GetIFSCBank(string IFSCCODE)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet VidioKycDetails(DBParameters parameters)
         {
             throw new NotImplementedException();
         }

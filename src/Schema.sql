@@ -282,9 +282,84 @@ CREATE TABLE BSE_CustRegi (
     RegiType INTEGER,
     Status TEXT DEFAULT 'Pending',
     Kyc INTEGER DEFAULT 0,
+    DocuStatus INTEGER DEFAULT 0,
     ClieSign1 TEXT,
     ClieSign2 TEXT,
     ClieSign3 TEXT,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP,
     UpdaDate TEXT
+);
+
+CREATE TABLE BSE_CustDocu (
+    DocuID INTEGER PRIMARY KEY,
+    CustRegiID INTEGER NOT NULL REFERENCES BSE_CustRegi (CustRegiID),
+    DocuType TEXT,
+    DocuName TEXT,
+    DocuStatus INTEGER DEFAULT 0,
+    DocuUploDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE BSE_CustLogiDeta_Map (
+    CustLogiMapID INTEGER PRIMARY KEY,
+    CustRegiID INTEGER NOT NULL REFERENCES BSE_CustRegi (CustRegiID),
+    LogiDetaID INTEGER NOT NULL REFERENCES BSE_LogiDeta (LogiDetaID),
+    MembID INTEGER,
+    UserID INTEGER,
+    Remark TEXT,
+    DocuStatus INTEGER DEFAULT 0,
+    DocuUploDate TEXT
+);
+
+CREATE TABLE BSE_State (
+    StateID INTEGER PRIMARY KEY,
+    StateCode TEXT,
+    StateName TEXT
+);
+
+-- FATCA, video KYC, financial circumstances and risk appetite
+CREATE TABLE BSE_Fatca (
+    FatcaID INTEGER PRIMARY KEY,
+    MembID INTEGER,
+    CustRegiID INTEGER,
+    PanNo TEXT,
+    BirthPlace TEXT,
+    BirthCountry TEXT,
+    IncoSlab TEXT,
+    Status TEXT,
+    RespMsg TEXT,
+    StatFlag INTEGER DEFAULT 0
+);
+
+CREATE TABLE BSE_VideoKyc (
+    VideoKycID INTEGER PRIMARY KEY,
+    MembID INTEGER,
+    CustRegiID INTEGER,
+    PanNo TEXT,
+    VideoLink TEXT,
+    Status TEXT,
+    KycDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE BSE_FinCir (
+    FinCirID INTEGER PRIMARY KEY,
+    MembID INTEGER,
+    Occupation TEXT,
+    IncoSlab TEXT,
+    NetWorth REAL,
+    IncoSource TEXT
+);
+
+CREATE TABLE BSE_RiskAnsw (
+    AnswID INTEGER PRIMARY KEY,
+    QuesID INTEGER,
+    AnswText TEXT,
+    Score INTEGER NOT NULL
+);
+
+CREATE TABLE BSE_RiskAppe (
+    RiskAppeID INTEGER PRIMARY KEY,
+    MinScore INTEGER NOT NULL,
+    MaxScore INTEGER NOT NULL,
+    RiskProfile TEXT,
+    Description TEXT
 );
