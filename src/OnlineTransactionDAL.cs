@@ -712,12 +712,182 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         #endregion
 
-        public DataTable GetBSEInvestorOrderDeta(int grouID, int fromPage, int tillPage, string whereClause, string orderByClause)
+        #region BSE mandates
+
+        /// <summary>
+        /// Writes the first mandate row with the documents and returns its MandRegiID.
+        /// </summary>
+        public int SaveMandateRegistration(DataTable CustomerDetails, DataTable Documents)
         {
-            throw new NotImplementedException();
+            int mandRegiID = InsertRow("BSE_MandRegi", RowValues(CustomerDetails.Rows[0]));
+            if (Documents != null)
+            {
+                InsertRows("BSE_MandDocu", Documents, new DBParameters { { "MandRegiID", mandRegiID } });
+            }
+            return mandRegiID;
+        }
+
+        public DataTable SaveBSEMandate(DataTable CustomerDetails)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_MandRegi WHERE " + InList("MandRegiID", "MandRegiIDs") + " ORDER BY MandRegiID",
+                new DBParameters { { "MandRegiIDs", string.Join(",", InsertRows("BSE_MandRegi", CustomerDetails)) } });
+        }
+
+        /// <summary>
+        /// The rows whose client code and account number a mandate already holds.
+        /// </summary>
+        public DataTable CheckBSEMandate(DataTable CustomerDetails)
+        {
+            DataTable dtRetVal = CustomerDetails.Clone();
+            foreach (DataRow row in CustomerDetails.Rows)
+            {
+                if (Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_MandRegi WHERE BSEClieCode = @BSEClieCode AND AccoNumb = @AccoNumb", RowValues(row))) > 0)
+                {
+                    dtRetVal.ImportRow(row);
+                }
+            }
+            return dtRetVal;
         }
 
         public int CheckDuplicateMandateCustomer(int membID, string holdPatt, int regType, string accno, string BSEClieCode, int LogiDetaID)
+        {
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_MandRegi WHERE MembID = @MembID AND HoldID = @HoldID AND RegiType = @RegiType "
+                + "AND AccoNumb = @AccoNumb AND BSEClieCode = @BSEClieCode AND LogiDetaID = @LogiDetaID",
+                new DBParameters { { "MembID", membID }, { "HoldID", holdPatt }, { "RegiType", regType }, { "AccoNumb", accno }, { "BSEClieCode", BSEClieCode }, { "LogiDetaID", LogiDetaID } }));
+        }
+
+        public int CheckDuplicateMandateID(string MandateID)
+        {
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COUNT(*) FROM BSE_MandRegi WHERE BSEMandID = @BSEMandID", new DBParameters { { "BSEMandID", MandateID } }));
+        }
+
+        public DataTable GetMandateList(int membid)
+        {
+            return SelectRows("BSE_MandRegi", new DBParameters { { "MembID", membid } }, "MandRegiID");
+        }
+
+        public DataTable GetMandateList(string BSEClieCode, int regType)
+        {
+            return SelectRows("BSE_MandRegi", new DBParameters { { "BSEClieCode", BSEClieCode }, { "RegiType", regType } }, "MandRegiID");
+        }
+
+        /// <summary>
+        /// The member's mandates of the type, holding and client code; with ecrwealth 1 only those
+        /// that BSE has registered.
+        /// </summary>
+        public DataTable GetMandateList_MyWealth(string membid, int regType, int ecrwealth, string holdid, string bsecliecode)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_MandRegi WHERE MembID = @MembID AND RegiType = @RegiType AND HoldID = @HoldID AND BSEClieCode = @BSEClieCode "
+                + "AND (@ECRWealth <> 1 OR COALESCE(BSEMandID, '') <> '') ORDER BY MandRegiID",
+                new DBParameters { { "MembID", membid }, { "RegiType", regType }, { "ECRWealth", ecrwealth }, { "HoldID", holdid }, { "BSEClieCode", bsecliecode } });
+        }
+
+        /// <summary>
+        /// The group's mandates that BSE has registered.
+        /// </summary>
+        public DataTable GetMandateListForEcr(int GroupID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_MandRegi WHERE GrouID = @GrouID AND COALESCE(BSEMandID, '') <> '' ORDER BY MandRegiID", new DBParameters { { "GrouID", GroupID } });
+        }
+
+        public DataTable GetMandateListECR(DBParameters parameters)
+        {
+            return SelectRows("BSE_MandRegi", parameters, "MandRegiID");
+        }
+
+        /// <summary>
+        /// Pending mandates not yet sent to BSE.
+        /// </summary>
+        public DataTable GetBSEPendingMandateData()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_MandRegi WHERE Status = 'Pending' AND BSEMandID IS NULL ORDER BY MandRegiID");
+        }
+
+        /// <summary>
+        /// Mandates that BSE holds and has not yet given a status.
+        /// </summary>
+        public DataTable GetPendingMandateStatus()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_MandRegi WHERE Status = 'Pending' AND BSEMandID IS NOT NULL ORDER BY MandRegiID");
+        }
+
+        /// <summary>
+        /// The mandate, its documents and its client's registration.
+        /// </summary>
+        public DataSet GetBSECustomerMandateData(int mandateID)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_MandRegi WHERE MandRegiID = @MandRegiID; SELECT * FROM BSE_MandDocu WHERE MandRegiID = @MandRegiID; "
+                + "SELECT c.* FROM BSE_CustRegi c JOIN BSE_MandRegi m ON m.BSEClieCode = c.BSEClieCode WHERE m.MandRegiID = @MandRegiID;",
+                new DBParameters { { "MandRegiID", mandateID } });
+        }
+
+        /// <summary>
+        /// The approved mandates of the member's client, that a SIP can use.
+        /// </summary>
+        public DataSet GetBSESIPCustomerMandateData(int MembID, string BSEClientCode)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_MandRegi WHERE MembID = @MembID AND BSEClieCode = @BSEClieCode AND Status = 'Approved' ORDER BY MandRegiID",
+                new DBParameters { { "MembID", MembID }, { "BSEClieCode", BSEClientCode } });
+        }
+
+        public void UpdateBSEMandateRegiStatus(string mandRegiID, string status)
+        {
+            UpdateRows("BSE_MandRegi", new DBParameters { { "MandRegiID", mandRegiID }, { "Status", status } }, "MandRegiID");
+        }
+
+        public void UpdateBSEMandateRegiStatus(string mandRegiID, string status, string bseMandateID, string MandRemark)
+        {
+            UpdateRows("BSE_MandRegi", new DBParameters { { "MandRegiID", mandRegiID }, { "Status", status }, { "BSEMandID", bseMandateID }, { "MandRemark", MandRemark } }, "MandRegiID");
+        }
+
+        public void UpdateBSEMandateDocument(int mandateID)
+        {
+            UpdateRows("BSE_MandRegi", new DBParameters { { "MandRegiID", mandateID }, { "DocuStatus", 1 } }, "MandRegiID");
+        }
+
+        /// <summary>
+        /// Marks the mandate's file as sent to BSE, with the remark.
+        /// </summary>
+        public bool UpdateMandateFileBSE(int MandRegiID, string MandRemark = "")
+        {
+            return UpdateRows("BSE_MandRegi", new DBParameters { { "MandRegiID", MandRegiID }, { "FileStatus", 1 }, { "MandRemark", MandRemark } }, "MandRegiID") > 0;
+        }
+
+        /// <summary>
+        /// Each row carries a BSEMandID and the Status (and MandRemark) BSE gave it.
+        /// </summary>
+        public void BSEBulkUpdateClientMandateStatus(DataTable clientCode)
+        {
+            foreach (DataRow row in clientCode.Rows)
+            {
+                UpdateRows("BSE_MandRegi", RowValues(row), "BSEMandID");
+            }
+        }
+
+        public bool DeleteCustomerMandateDetail(int mandateID)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM BSE_MandDocu WHERE MandRegiID = @MandRegiID; DELETE FROM BSE_MandRegi WHERE MandRegiID = @MandRegiID;",
+                new DBParameters { { "MandRegiID", mandateID } }) > 0;
+        }
+
+        public bool DeleteNSEMandateDetail(int mandateID)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM NSE_MandRegi WHERE NSEMandRegiID = @NSEMandRegiID", new DBParameters { { "NSEMandRegiID", mandateID } }) > 0;
+        }
+
+        public DataSet CheckMandateIFSCCode(string IFSCCode)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM IFSC_Bank WHERE IFSCCode = @IFSCCode", new DBParameters { { "IFSCCode", IFSCCode } });
+        }
+
+        public DataTable GetIFSCBank(string IFSCCODE)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT IFSCCode, BankName, BranName FROM IFSC_Bank WHERE IFSCCode = @IFSCCode", new DBParameters { { "IFSCCode", IFSCCODE } });
+        }
+
+        #endregion
+
+        public DataTable GetBSEInvestorOrderDeta(int grouID, int fromPage, int tillPage, string whereClause, string orderByClause)
         {
             throw new NotImplementedException();
         }
@@ -737,17 +907,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetBSEPendingMandateData()
-        {
-            throw new NotImplementedException();
-        }
-
         public bool DeleteXsipRegistrationData(int xsipID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteCustomerMandateDetail(int mandateID)
         {
             throw new NotImplementedException();
         }
@@ -762,27 +922,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public void UpdateBSEMandateRegiStatus(string mandRegiID, string status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void UpdateBSEMandateRegiStatus(string mandRegiID, string status, string bseMandateID, string MandRemark)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void UpdateBSEMandateDocument(int mandateID)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataSet GetBSEOrderPlacementData(string OrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetBSECustomerMandateData(int mandateID)
         {
             throw new NotImplementedException();
         }
@@ -797,27 +937,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetMandateList(int membid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetMandateList(string BSEClieCode, int regType)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetBSEXSIPOrderStatusDetail(string xsipOrderID)
         {
             throw new NotImplementedException();
         }
 
         public DataTable GetGroupMembData(int membID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public int SaveMandateRegistration(DataTable CustomerDetails, DataTable Documents)
         {
             throw new NotImplementedException();
         }
@@ -848,11 +973,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool DeletePurchaseOrderDetails(string OrderId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void BSEBulkUpdateClientMandateStatus(DataTable clientCode)
         {
             throw new NotImplementedException();
         }
@@ -902,32 +1022,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool DeleteNSEMandateDetail(int mandateID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable SaveBSEMandate(DataTable CustomerDetails)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable CheckBSEMandate(DataTable CustomerDetails)
-        {
-            throw new NotImplementedException();
-        }
-
         public string UpdateBSESPaymentStatus(DBParameters parameters)
         {
             throw new NotImplementedException();
         }
 
         public DataTable GetBSEPendingOrderDeta()
-        {
-            throw new NotImplementedException();
-        }
-
-        public int CheckDuplicateMandateID(string MandateID)
         {
             throw new NotImplementedException();
         }
@@ -942,11 +1042,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataSet GetBSESIPCustomerMandateData(int MembID, string BSEClientCode)
-        {
-            throw new NotImplementedException();
-        }
-
         public string SaveISIPRegistration(DataTable xsipRegistration)
         {
             throw new NotImplementedException();
@@ -957,22 +1052,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetMandateListForEcr(int GroupID)
-        {
-            throw new NotImplementedException();
-        }
-
         public string GetNewGroupCode(string groupCodePrefix)
         {
             throw new NotImplementedException();
         }
 
         public Hashtable AutoCreateMember(int NLLogID, int loginType, int userID, int createIn, string groupCode, string[] memberName, int invokedFrom, int IsGroupHead, int IsUnMap, DataRow row)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetMandateListECR(DBParameters parameters)
         {
             throw new NotImplementedException();
         }
@@ -1052,16 +1137,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool UpdateMandateFileBSE(int MandRegiID, string MandRemark = "")
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetMandateList_MyWealth(string membid, int regType, int ecrwealth, string holdid, string bsecliecode)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool UpdateOrderStatus(DataTable dtOrderStatus)
         {
             throw new NotImplementedException();
@@ -1078,11 +1153,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public bool UpdateBSEXSIPOrderStatusDetail(string xsipOrderID, string status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet CheckMandateIFSCCode(string IFSCCode)
         {
             throw new NotImplementedException();
         }
@@ -1122,22 +1192,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetPendingMandateStatus()
-        {
-            throw new NotImplementedException();
-        }
-
         public DataSet UpdateChildOrder(DBParameters parameters)
         {
             throw new NotImplementedException();
         }
 
         public DataSet UpdateUPIDetails(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetIFSCBank(string IFSCCODE)
         {
             throw new NotImplementedException();
         }

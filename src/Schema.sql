@@ -363,3 +363,43 @@ CREATE TABLE BSE_RiskAppe (
     RiskProfile TEXT,
     Description TEXT
 );
+
+-- BSE mandates and the IFSC bank master
+CREATE TABLE BSE_MandRegi (
+    MandRegiID INTEGER PRIMARY KEY,
+    MembID INTEGER,
+    GrouID INTEGER,
+    LogiDetaID INTEGER,
+    BSEClieCode TEXT,
+    HoldID TEXT,
+    RegiType INTEGER,
+    AccoNumb TEXT,
+    AccoType TEXT,
+    IFSCCode TEXT,
+    BankName TEXT,
+    Amount REAL,
+    FromDate TEXT,
+    ToDate TEXT,
+    Status TEXT DEFAULT 'Pending',
+    BSEMandID TEXT,
+    MandRemark TEXT,
+    DocuStatus INTEGER DEFAULT 0,
+    FileStatus INTEGER DEFAULT 0,
+    CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE BSE_MandDocu (
+    MandDocuID INTEGER PRIMARY KEY,
+    MandRegiID INTEGER NOT NULL REFERENCES BSE_MandRegi (MandRegiID),
+    DocuType TEXT,
+    DocuName TEXT
+);
+
+CREATE TABLE IFSC_Bank (
+    IFSCBankID INTEGER PRIMARY KEY,
+    IFSCCode TEXT NOT NULL,
+    BankName TEXT,
+    BranName TEXT,
+    City TEXT,
+    MICRCode TEXT
+);
