@@ -95,6 +95,15 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         /// <summary>
+        /// The master rows whose key the key SELECT returns, then their detail rows.
+        /// </summary>
+        protected DataSet GetMasterAndDetails(string masterTable, string detailTable, string keyColumn, string keySelect, DBParameters parameters)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM " + masterTable + " WHERE " + keyColumn + " IN (" + keySelect + ") ORDER BY " + keyColumn + "; "
+                + "SELECT * FROM " + detailTable + " WHERE " + keyColumn + " IN (" + keySelect + ") ORDER BY " + keyColumn + ", rowid;", parameters);
+        }
+
+        /// <summary>
         /// True where the column's value is one of the comma-separated values of the parameter.
         /// </summary>
         protected static string InList(string column, string parameterName)

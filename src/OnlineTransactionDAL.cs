@@ -887,10 +887,292 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         #endregion
 
+        #region BSE purchase orders
+
+        private const string ClientOrders = "SELECT OrderID FROM BSE_PurcOrde WHERE MembID = @MembID AND CustRegiID = @CustRegiID AND (@CallFrom <> 'Cart' OR CustConf = 0)";
+
+        /// <summary>
+        /// Writes the order from the first row and every row as its detail; returns the OrderID.
+        /// </summary>
+        public string SavePuchaseDetails(DataTable PuchaseDetails)
+        {
+            int orderID = InsertRow("BSE_PurcOrde", RowValues(PuchaseDetails.Rows[0]));
+            InsertRows("BSE_PurcOrdeDeta", PuchaseDetails, new DBParameters { { "OrderID", orderID } });
+            return orderID.ToString();
+        }
+
+        private DataSet GetOrderAndDetails(string orderIDSelect, DBParameters parameters)
+        {
+            return GetMasterAndDetails("BSE_PurcOrde", "BSE_PurcOrdeDeta", "OrderID", orderIDSelect, parameters);
+        }
+
+        /// <summary>
+        /// The client's orders with their details; CallFrom "Cart" keeps those the client has not
+        /// confirmed.
+        /// </summary>
+        public DataSet GetPurchaseDetails(int membID, string CustRegiId, string CallFrom)
+        {
+            return GetOrderAndDetails(ClientOrders, new DBParameters { { "MembID", membID }, { "CustRegiID", CustRegiId }, { "CallFrom", CallFrom } });
+        }
+
+        /// <summary>
+        /// As GetPurchaseDetails, for the orders paid through a mandate.
+        /// </summary>
+        public DataSet GetPurchaseDetailsForMandate(int membID, string CustRegiId, string CallFrom)
+        {
+            return GetOrderAndDetails(ClientOrders + " AND PaymMode = 'Mandate'", new DBParameters { { "MembID", membID }, { "CustRegiID", CustRegiId }, { "CallFrom", CallFrom } });
+        }
+
+        public DataSet GetPurchaseDetails(DBParameters parameters)
+        {
+            return GetOrderAndDetails("SELECT OrderID FROM BSE_PurcOrde" + WhereClause("BSE_PurcOrde", parameters), parameters);
+        }
+
+        /// <summary>
+        /// The detail rows of the orders that the parameters select, each with its order and
+        /// scheme name.
+        /// </summary>
+        public DataSet GetPurchaseDetailsWmpro(DBParameters parameters)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT o.*, d.OrderDetaID, d.FundID, d.SchemeCode, d.Amount, d.Units, d.BSEStatus, d.BSEOrderRefNo, d.Remark, f.FundName "
+                + "FROM BSE_PurcOrde o JOIN BSE_PurcOrdeDeta d ON d.OrderID = o.OrderID LEFT JOIN BSE_Fund f ON f.FundID = d.FundID"
+                + WhereClause("BSE_PurcOrde", parameters, "o") + " ORDER BY d.OrderDetaID", parameters);
+        }
+
+        public DataSet GetPurchaseDetailsByOrderID(string OrderID)
+        {
+            return GetOrderAndDetails("@OrderID", new DBParameters { { "OrderID", OrderID } });
+        }
+
+        /// <summary>
+        /// The client's orders, or only OrderId when it is not 0, with their details.
+        /// </summary>
+        public DataSet GetPurchaseDetailsHistory(int membID, string CustRegiID, int OrderId)
+        {
+            return GetOrderAndDetails("SELECT OrderID FROM BSE_PurcOrde WHERE MembID = @MembID AND CustRegiID = @CustRegiID AND (@OrderID = 0 OR OrderID = @OrderID)",
+                new DBParameters { { "MembID", membID }, { "CustRegiID", CustRegiID }, { "OrderID", OrderId } });
+        }
+
+        /// <summary>
+        /// The order, its details with their scheme codes, and its client, as BSE needs them.
+        /// </summary>
+        public DataSet GetBSEOrderPlacementData(string OrderID)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_PurcOrde WHERE OrderID = @OrderID; "
+                + "SELECT d.*, f.FundName FROM BSE_PurcOrdeDeta d LEFT JOIN BSE_Fund f ON f.FundID = d.FundID WHERE d.OrderID = @OrderID ORDER BY d.OrderDetaID; "
+                + "SELECT c.* FROM BSE_CustRegi c JOIN BSE_PurcOrde o ON o.CustRegiID = c.CustRegiID WHERE o.OrderID = @OrderID;",
+                new DBParameters { { "OrderID", OrderID } });
+        }
+
+        /// <summary>
+        /// The group's orders that the caller's where clause keeps, in its order, rows fromPage
+        /// to tillPage.
+        /// </summary>
         public DataTable GetBSEInvestorOrderDeta(int grouID, int fromPage, int tillPage, string whereClause, string orderByClause)
         {
-            throw new NotImplementedException();
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_PurcOrde WHERE GrouID = @GrouID" + (string.IsNullOrEmpty(whereClause) ? "" : " AND (" + whereClause + ")")
+                + " ORDER BY " + (string.IsNullOrEmpty(orderByClause) ? "OrderID" : orderByClause) + " LIMIT @TillPage - @FromPage + 1 OFFSET @FromPage - 1",
+                new DBParameters { { "GrouID", grouID }, { "FromPage", fromPage }, { "TillPage", tillPage } });
         }
+
+        public DataTable GetBSEOrdersData(int groupID, int membID, string Status, string Type = null)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_PurcOrde WHERE GrouID = @GrouID AND MembID = @MembID AND Status = @Status AND (@TransType IS NULL OR TransType = @TransType) ORDER BY OrderID",
+                new DBParameters { { "GrouID", groupID }, { "MembID", membID }, { "Status", Status }, { "TransType", Type } });
+        }
+
+        /// <summary>
+        /// Orders the client has confirmed and BSE has not yet answered.
+        /// </summary>
+        public DataTable GetBSEPendingOrderDeta()
+        {
+            return dataLibrary.ExecuteDataTable("SELECT * FROM BSE_PurcOrde WHERE Status = 'Pending' AND CustConf = 1 ORDER BY OrderID");
+        }
+
+        public DataSet GetBSEPendingOrdersDetails(DBParameters parameters)
+        {
+            return GetOrderAndDetails("SELECT OrderID FROM BSE_PurcOrde WHERE Status = 'Pending' AND CustConf = 1" + WhereClause("BSE_PurcOrde", parameters).Replace(" WHERE ", " AND "), parameters);
+        }
+
+        public DataTable GetBSECurrentOrderStatus(string orderID)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT o.OrderID, o.OrderNo, o.Status, d.OrderDetaID, d.BSEStatus, d.BSEOrderRefNo, d.Remark FROM BSE_PurcOrde o "
+                + "JOIN BSE_PurcOrdeDeta d ON d.OrderID = o.OrderID WHERE o.OrderID = @OrderID ORDER BY d.OrderDetaID", new DBParameters { { "OrderID", orderID } });
+        }
+
+        public DataTable GetClientEmailIfo(string ClieOrderNo)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT o.OrderID, o.OrderNo, c.CustRegiID, c.ClieApplName1, c.Email FROM BSE_PurcOrde o JOIN BSE_CustRegi c ON c.CustRegiID = o.CustRegiID "
+                + "WHERE o.OrderNo = @OrderNo", new DBParameters { { "OrderNo", ClieOrderNo } });
+        }
+
+        /// <summary>
+        /// CallFrom "Group": the e-mails of the group's clients; any other value those of the
+        /// member's.
+        /// </summary>
+        public DataTable GetBSEEmailList(string id, string CallFrom)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT DISTINCT Email FROM BSE_CustRegi WHERE COALESCE(Email, '') <> '' AND (CASE WHEN @CallFrom = 'Group' THEN GrouID ELSE MembID END) = CAST(@ID AS INTEGER) ORDER BY Email",
+                new DBParameters { { "CallFrom", CallFrom }, { "ID", id } });
+        }
+
+        /// <summary>
+        /// One page of the member's orders between the dates, then their count.
+        /// </summary>
+        public DataSet GetCustomerOrderList(int membID, int StartPage, int PageSize, string FromDate, string Todate)
+        {
+            const string Orders = "FROM BSE_PurcOrde WHERE MembID = @MembID AND date(OrderDate) BETWEEN date(@FromDate) AND date(@ToDate)";
+            return dataLibrary.ExecuteDataSet("SELECT * " + Orders + " ORDER BY OrderID DESC LIMIT @PageSize OFFSET (@StartPage - 1) * @PageSize; SELECT COUNT(*) AS TotalRows " + Orders + ";",
+                new DBParameters { { "MembID", membID }, { "StartPage", StartPage }, { "PageSize", PageSize }, { "FromDate", FromDate }, { "ToDate", Todate } });
+        }
+
+        public bool UpdateCustomerOrderConfirmation(string OrderNo, int Status)
+        {
+            return UpdateRows("BSE_PurcOrde", new DBParameters { { "OrderNo", OrderNo }, { "CustConf", Status } }, "OrderNo") > 0;
+        }
+
+        /// <summary>
+        /// BSE's status, reference and remark for one detail row of the order.
+        /// </summary>
+        public bool UpdateOrderConfirmationByBSE(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
+        {
+            return UpdateOrderDetailByBSE("", OrderNo, Status, BSEOrderRefNo, Remark, orderdetailid);
+        }
+
+        /// <summary>
+        /// As UpdateOrderConfirmationByBSE, for a detail row placed again, which counts the
+        /// placement.
+        /// </summary>
+        public bool UpdateOrderConfirmationByBSE_orderAgain(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
+        {
+            return UpdateOrderDetailByBSE(", PlacCount = PlacCount + 1", OrderNo, Status, BSEOrderRefNo, Remark, orderdetailid);
+        }
+
+        private bool UpdateOrderDetailByBSE(string extraSet, string orderNo, int status, string bseOrderRefNo, string remark, int orderDetailID)
+        {
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_PurcOrdeDeta SET BSEStatus = @BSEStatus, BSEOrderRefNo = @BSEOrderRefNo, Remark = @Remark" + extraSet
+                + " WHERE OrderDetaID = @OrderDetaID AND OrderID IN (SELECT OrderID FROM BSE_PurcOrde WHERE OrderNo = @OrderNo)",
+                new DBParameters { { "BSEStatus", status }, { "BSEOrderRefNo", bseOrderRefNo }, { "Remark", remark }, { "OrderDetaID", orderDetailID }, { "OrderNo", orderNo } }) > 0;
+        }
+
+        /// <summary>
+        /// Sets the status on the orders whose OrderIDs the rows carry.
+        /// </summary>
+        public bool UpdateClientOrderStatus(DataTable Orderlist, string Status)
+        {
+            return Orderlist.Rows.Cast<DataRow>().Sum(row => UpdateRows("BSE_PurcOrde", new DBParameters { { "OrderID", row["OrderID"] }, { "Status", Status } }, "OrderID")) > 0;
+        }
+
+        /// <summary>
+        /// Each row carries an OrderNo and its Status.
+        /// </summary>
+        public bool UpdateOrderStatus(DataTable dtOrderStatus)
+        {
+            return dtOrderStatus.Rows.Cast<DataRow>().Sum(row => UpdateRows("BSE_PurcOrde", new DBParameters { { "OrderNo", row["OrderNo"] }, { "Status", row["Status"] } }, "OrderNo")) > 0;
+        }
+
+        /// <summary>
+        /// Sets the payment columns given on the order that OrderNo names; returns the number of
+        /// orders changed.
+        /// </summary>
+        public string UpdateBSESPaymentStatus(DBParameters parameters)
+        {
+            return UpdateRows("BSE_PurcOrde", parameters, "OrderNo").ToString();
+        }
+
+        /// <summary>
+        /// Sets the ParentOrderID on the order that OrderID names and returns the parent's child
+        /// orders.
+        /// </summary>
+        public DataSet UpdateChildOrder(DBParameters parameters)
+        {
+            UpdateRows("BSE_PurcOrde", parameters, "OrderID");
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_PurcOrde WHERE ParentOrderID = @ParentOrderID ORDER BY OrderID", parameters);
+        }
+
+        /// <summary>
+        /// Sets the UPI columns given on the order that OrderNo names and returns the order.
+        /// </summary>
+        public DataSet UpdateUPIDetails(DBParameters parameters)
+        {
+            UpdateRows("BSE_PurcOrde", parameters, "OrderNo");
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_PurcOrde WHERE OrderNo = @OrderNo", parameters);
+        }
+
+        public bool DeletePurchaseOrderDetails(string OrderId)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM BSE_PurcOrdeDeta WHERE OrderID = @OrderID; DELETE FROM BSE_PurcOrde WHERE OrderID = @OrderID;",
+                new DBParameters { { "OrderID", OrderId } }) > 0;
+        }
+
+        public bool DeleteOnlinePurchaseDetails(string NSEOrderID)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM NSE_OrdeDeta WHERE OrderID = @OrderID; DELETE FROM NSE_OrdeMast WHERE OrderID = @OrderID;",
+                new DBParameters { { "OrderID", NSEOrderID } }) > 0;
+        }
+
+        #endregion
+
+        #region BSE order log
+
+        public bool BseLogOrder(DataTable dtOrderStatus)
+        {
+            return InsertRows("BSE_OrdeLog", dtOrderStatus).Count > 0;
+        }
+
+        public DataSet GetBseLogOrder(DBParameters parameters)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_OrdeLog" + WhereClause("BSE_OrdeLog", parameters) + " ORDER BY OrdeLogID", parameters);
+        }
+
+        #endregion
+
+        #region Cheque collection and deposit challans
+
+        public DataSet GetBSEChequeCollectionDetails(DBParameters parameters)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_ChqColl" + WhereClause("BSE_ChqColl", parameters) + " ORDER BY ChequeID", parameters);
+        }
+
+        /// <summary>
+        /// The collected cheques that the parameters select and no challan holds yet.
+        /// </summary>
+        public DataSet GetBSEChequeChallanGeneration(DBParameters parameters)
+        {
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_ChqColl WHERE ChqChalID IS NULL" + WhereClause("BSE_ChqColl", parameters).Replace(" WHERE ", " AND ") + " ORDER BY ChequeID", parameters);
+        }
+
+        public bool SaveChequeCollectionOrder(DBParameters parameters)
+        {
+            return InsertRow("BSE_ChqColl", parameters) > 0;
+        }
+
+        /// <summary>
+        /// Writes the challan and puts on it the comma-separated ChequeIDs, totalling their
+        /// amounts.
+        /// </summary>
+        public bool SaveBSEChequeDepositChallan(DBParameters parameters)
+        {
+            parameters.Add("ChqChalID", InsertRow("BSE_ChqChal", parameters));
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_ChqColl SET ChqChalID = @ChqChalID WHERE ChqChalID IS NULL AND " + InList("ChequeID", "ChequeIDs") + "; "
+                + "UPDATE BSE_ChqChal SET TotalAmt = (SELECT TOTAL(Amount) FROM BSE_ChqColl WHERE ChqChalID = @ChqChalID) WHERE ChqChalID = @ChqChalID;", parameters) > 0;
+        }
+
+        public bool DeleteChequeCollectionOrder(string ChequeID)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM BSE_ChqColl WHERE ChequeID = @ChequeID", new DBParameters { { "ChequeID", ChequeID } }) > 0;
+        }
+
+        /// <summary>
+        /// Deletes the challan; its cheques are offered for a challan again.
+        /// </summary>
+        public bool DeleteBSEChequeDepositChallan(string ChequeChalanID)
+        {
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_ChqColl SET ChqChalID = NULL WHERE ChqChalID = @ChqChalID; DELETE FROM BSE_ChqChal WHERE ChqChalID = @ChqChalID;",
+                new DBParameters { { "ChqChalID", ChequeChalanID } }) > 0;
+        }
+
+        #endregion
 
         public DataTable GetBrokarageDetail(int fromPage, int tillPage, int arnID, int fundcateID, string OrderByClaus)
         {
@@ -922,16 +1204,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataSet GetBSEOrderPlacementData(string OrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetClientEmailIfo(string ClieOrderNo)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetBSEXSIPRegistrationRow(int xsipID)
         {
             throw new NotImplementedException();
@@ -952,86 +1224,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool UpdateCustomerOrderConfirmation(string OrderNo, int Status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateOrderConfirmationByBSE(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SavePuchaseDetails(DataTable PuchaseDetails)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetPurchaseDetails(int membID, string CustRegiId, string CallFrom)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeletePurchaseOrderDetails(string OrderId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateClientOrderStatus(DataTable Orderlist, string Status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetPurchaseDetailsByOrderID(string OrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetCustomerOrderList(int membID, int StartPage, int PageSize, string FromDate, string Todate)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSECurrentOrderStatus(string orderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetPurchaseDetailsHistory(int membID, string CustRegiID, int OrderId)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEOrdersData(int groupID, int membID, string Status, string Type = null)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetPurchaseDetails(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetPurchaseDetailsWmpro(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteOnlinePurchaseDetails(string NSEOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string UpdateBSESPaymentStatus(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEPendingOrderDeta()
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetBSEISIPOrderDeta(string xsipOrderID)
         {
             throw new NotImplementedException();
@@ -1047,22 +1239,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool UpdateOrderConfirmationByBSE_orderAgain(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
-        {
-            throw new NotImplementedException();
-        }
-
         public string GetNewGroupCode(string groupCodePrefix)
         {
             throw new NotImplementedException();
         }
 
         public Hashtable AutoCreateMember(int NLLogID, int loginType, int userID, int createIn, string groupCode, string[] memberName, int invokedFrom, int IsGroupHead, int IsUnMap, DataRow row)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEEmailList(string id, string CallFrom)
         {
             throw new NotImplementedException();
         }
@@ -1137,72 +1319,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public bool UpdateOrderStatus(DataTable dtOrderStatus)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool BseLogOrder(DataTable dtOrderStatus)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetBseLogOrder(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
         public bool UpdateBSEXSIPOrderStatusDetail(string xsipOrderID, string status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetBSEPendingOrdersDetails(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetBSEChequeCollectionDetails(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetBSEChequeChallanGeneration(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool SaveChequeCollectionOrder(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool SaveBSEChequeDepositChallan(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteChequeCollectionOrder(string ChequeID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteBSEChequeDepositChallan(string ChequeChalanID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet UpdateChildOrder(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet UpdateUPIDetails(DBParameters parameters)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataSet GetPurchaseDetailsForMandate(int membID, string CustRegiId, string CallFrom)
         {
             throw new NotImplementedException();
         }

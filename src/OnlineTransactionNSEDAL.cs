@@ -11,9 +11,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
     /// </summary>
     public class OnlineTransactionNSEDAL : DALBase, IOnlineTransactionNSEDAL
     {
-        private const string OrderAndDetails = "SELECT * FROM NSE_OrdeMast WHERE OrderID IN ({0}) ORDER BY OrderID; "
-            + "SELECT * FROM NSE_OrdeDeta WHERE OrderID IN ({0}) ORDER BY OrderDetaID;";
-
         public OnlineTransactionNSEDAL(DataLib datalib) : base(datalib)
         {
         }
@@ -37,7 +34,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         public DataSet GetNSEPurchaseMasterRow(int membID, string nseOrderID, int grouID)
         {
-            return dataLibrary.ExecuteDataSet(string.Format(OrderAndDetails, "SELECT OrderID FROM NSE_OrdeMast WHERE OrderID = @OrderID AND MembID = @MembID AND GrouID = @GrouID"),
+            return GetOrderAndDetails("SELECT OrderID FROM NSE_OrdeMast WHERE OrderID = @OrderID AND MembID = @MembID AND GrouID = @GrouID",
                 new DBParameters { { "OrderID", nseOrderID }, { "MembID", membID }, { "GrouID", grouID } });
         }
 
@@ -51,12 +48,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         /// </summary>
         public DataSet GetNSEPurchaseDetails(DBParameters parameters)
         {
-            return dataLibrary.ExecuteDataSet(string.Format(OrderAndDetails, "SELECT OrderID FROM NSE_OrdeMast" + WhereClause("NSE_OrdeMast", parameters)), parameters);
+            return GetOrderAndDetails("SELECT OrderID FROM NSE_OrdeMast" + WhereClause("NSE_OrdeMast", parameters), parameters);
         }
 
         public DataSet GetNSEPlacedOrderDetail(int OrderID, int TransType)
         {
-            return dataLibrary.ExecuteDataSet(string.Format(OrderAndDetails, "SELECT OrderID FROM NSE_OrdeMast WHERE OrderID = @OrderID AND TransType = @TransType"),
+            return GetOrderAndDetails("SELECT OrderID FROM NSE_OrdeMast WHERE OrderID = @OrderID AND TransType = @TransType",
                 new DBParameters { { "OrderID", OrderID }, { "TransType", TransType } });
         }
 
@@ -115,6 +112,11 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         public DataTable GetNSEMinAmt(int groupID, int membID, string Product_Code, string Trxn_type, string Sub_trxn_type)
         {
             return SelectRows("NSE_FundMinAmt", new DBParameters { { "ProdCode", Product_Code }, { "TrxnType", Trxn_type }, { "SubTrxnType", Sub_trxn_type } });
+        }
+
+        private DataSet GetOrderAndDetails(string orderIDSelect, DBParameters parameters)
+        {
+            return GetMasterAndDetails("NSE_OrdeMast", "NSE_OrdeDeta", "OrderID", orderIDSelect, parameters);
         }
 
         #endregion

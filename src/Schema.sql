@@ -278,6 +278,7 @@ CREATE TABLE BSE_CustRegi (
     ClieApplName2 TEXT,
     ClieApplName3 TEXT,
     ARNCode TEXT,
+    Email TEXT,
     StateCode TEXT,
     RegiType INTEGER,
     Status TEXT DEFAULT 'Pending',
@@ -402,4 +403,69 @@ CREATE TABLE IFSC_Bank (
     BranName TEXT,
     City TEXT,
     MICRCode TEXT
+);
+
+-- BSE purchase orders, their detail rows, the order log, cheques and deposit challans
+CREATE TABLE BSE_PurcOrde (
+    OrderID INTEGER PRIMARY KEY,
+    OrderNo TEXT,
+    MembID INTEGER,
+    GrouID INTEGER,
+    CustRegiID INTEGER,
+    BSEClieCode TEXT,
+    LogiDetaID INTEGER,
+    TransType TEXT,
+    PaymMode TEXT,
+    Status TEXT DEFAULT 'Pending',
+    CustConf INTEGER DEFAULT 0,
+    PaymStatus TEXT,
+    PaymRefNo TEXT,
+    UPIID TEXT,
+    UPIStatus TEXT,
+    ParentOrderID INTEGER,
+    OrderDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE BSE_PurcOrdeDeta (
+    OrderDetaID INTEGER PRIMARY KEY,
+    OrderID INTEGER NOT NULL REFERENCES BSE_PurcOrde (OrderID),
+    FundID INTEGER,
+    SchemeCode TEXT,
+    Amount REAL,
+    Units REAL,
+    BSEStatus INTEGER,
+    BSEOrderRefNo TEXT,
+    Remark TEXT,
+    PlacCount INTEGER DEFAULT 1
+);
+
+CREATE TABLE BSE_OrdeLog (
+    OrdeLogID INTEGER PRIMARY KEY,
+    OrderID INTEGER,
+    OrderNo TEXT,
+    BSEOrderRefNo TEXT,
+    Status TEXT,
+    Request TEXT,
+    Response TEXT,
+    LogDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE BSE_ChqChal (
+    ChqChalID INTEGER PRIMARY KEY,
+    ChalNumb TEXT,
+    ChalDate TEXT,
+    BankName TEXT,
+    TotalAmt REAL
+);
+
+CREATE TABLE BSE_ChqColl (
+    ChequeID INTEGER PRIMARY KEY,
+    OrderID INTEGER,
+    MembID INTEGER,
+    ChqNumb TEXT,
+    ChqDate TEXT,
+    BankName TEXT,
+    Amount REAL,
+    ChqChalID INTEGER REFERENCES BSE_ChqChal (ChqChalID),
+    CollDate TEXT DEFAULT CURRENT_TIMESTAMP
 );
