@@ -1174,6 +1174,191 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         #endregion
 
+        #region Systematic plans: XSIP, ISIP, SWP and STP
+
+        public string SaveXSIPRegistration(DataTable xsipRegistration)
+        {
+            return SavePlans("XSIP", xsipRegistration);
+        }
+
+        public string SaveISIPRegistration(DataTable xsipRegistration)
+        {
+            return SavePlans("ISIP", xsipRegistration);
+        }
+
+        public string SaveSWPRegistration(DataTable swpRegistration)
+        {
+            return SavePlans("SWP", swpRegistration);
+        }
+
+        public string SaveSTPRegistration(DataTable stpRegistration)
+        {
+            return SavePlans("STP", stpRegistration);
+        }
+
+        public DataTable GetBSEXSIPRegistrationRow(int xsipID)
+        {
+            return GetPlanRow("XSIP", xsipID);
+        }
+
+        public DataTable GetBSESWPRegistrationRow(int swpOrderID)
+        {
+            return GetPlanRow("SWP", swpOrderID);
+        }
+
+        public DataTable GetBSESTPRegistrationRow(int stpOrderID)
+        {
+            return GetPlanRow("STP", stpOrderID);
+        }
+
+        public DataTable GetBSEXSIPOrderDeta(string xsipOrderID)
+        {
+            return GetPlanOrderDeta("XSIP", xsipOrderID);
+        }
+
+        public DataTable GetBSEISIPOrderDeta(string xsipOrderID)
+        {
+            return GetPlanOrderDeta("ISIP", xsipOrderID);
+        }
+
+        public DataTable GetBSESWPOrderDeta(string swpOrderID)
+        {
+            return GetPlanOrderDeta("SWP", swpOrderID);
+        }
+
+        public DataTable GetBSESTPOrderDeta(string stpOrderID)
+        {
+            return GetPlanOrderDeta("STP", stpOrderID);
+        }
+
+        public DataTable GetBSEXSIPOrderStatusDetail(string xsipOrderID)
+        {
+            return GetPlanOrderStatus("XSIP", xsipOrderID);
+        }
+
+        public DataTable GetBSESWPOrderStatusDetail(string swpOrderID)
+        {
+            return GetPlanOrderStatus("SWP", swpOrderID);
+        }
+
+        public DataTable GetBSESTPOrderStatusDetail(string stpOrderID)
+        {
+            return GetPlanOrderStatus("STP", stpOrderID);
+        }
+
+        public bool UpdateXSIPCustomerOrderConfirmation(string xsipID, int Status, int LogiDetaID = 0)
+        {
+            return ConfirmPlan("XSIP", xsipID, Status, LogiDetaID);
+        }
+
+        public bool UpdateISIPCustomerOrderConfirmation(string xsipID, int Status)
+        {
+            return ConfirmPlan("ISIP", xsipID, Status, 0);
+        }
+
+        public bool UpdateSWPCustomerOrderConfirmation(string swpID, int Status)
+        {
+            return ConfirmPlan("SWP", swpID, Status, 0);
+        }
+
+        public bool UpdateSTPCustomerOrderConfirmation(string stpID, int Status)
+        {
+            return ConfirmPlan("STP", stpID, Status, 0);
+        }
+
+        /// <summary>
+        /// BSE's answer for the XSIP that the mandate and plan id name.
+        /// </summary>
+        public bool UpdateXSIPOrderConfirmationByBSE(string mandateid, int Status, string BSEOrderRefNo, string Remark, int xsiprefid)
+        {
+            return UpdatePlanByBSE("XSIP", "MandID", mandateid, Status, BSEOrderRefNo, Remark, xsiprefid);
+        }
+
+        public bool UpdateSWPOrderConfirmationByBSE(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
+        {
+            return UpdatePlanByBSE("SWP", "OrderNo", OrderNo, Status, BSEOrderRefNo, Remark, orderdetailid);
+        }
+
+        public bool UpdateSTPOrderConfirmationByBSE(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
+        {
+            return UpdatePlanByBSE("STP", "OrderNo", OrderNo, Status, BSEOrderRefNo, Remark, orderdetailid);
+        }
+
+        public bool UpdateBSEXSIPOrderStatusDetail(string xsipOrderID, string status)
+        {
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_SysPlanRegi SET Status = @Status WHERE PlanType = 'XSIP' AND OrderNo = @OrderNo",
+                new DBParameters { { "Status", status }, { "OrderNo", xsipOrderID } }) > 0;
+        }
+
+        public bool DeleteXsipRegistrationData(int xsipID)
+        {
+            return DeletePlan("XSIP", xsipID);
+        }
+
+        public bool DeleteswpRegistrationData(int swpID)
+        {
+            return DeletePlan("SWP", swpID);
+        }
+
+        public bool DeletestpRegistrationData(int stpID)
+        {
+            return DeletePlan("STP", stpID);
+        }
+
+        /// <summary>
+        /// Writes the rows as plans of the type and returns the last new SysPlanID.
+        /// </summary>
+        private string SavePlans(string planType, DataTable plans)
+        {
+            return InsertRows("BSE_SysPlanRegi", plans, new DBParameters { { "PlanType", planType } }).Last().ToString();
+        }
+
+        private DataTable GetPlanRow(string planType, int sysPlanID)
+        {
+            return SelectRows("BSE_SysPlanRegi", new DBParameters { { "PlanType", planType }, { "SysPlanID", sysPlanID } });
+        }
+
+        /// <summary>
+        /// The plans of the order number, with the scheme and client names.
+        /// </summary>
+        private DataTable GetPlanOrderDeta(string planType, string orderNo)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT p.*, f.FundName, c.ClieApplName1 FROM BSE_SysPlanRegi p LEFT JOIN BSE_Fund f ON f.FundID = p.FundID "
+                + "LEFT JOIN BSE_CustRegi c ON c.BSEClieCode = p.BSEClieCode WHERE p.PlanType = @PlanType AND p.OrderNo = @OrderNo ORDER BY p.SysPlanID",
+                new DBParameters { { "PlanType", planType }, { "OrderNo", orderNo } });
+        }
+
+        private DataTable GetPlanOrderStatus(string planType, string orderNo)
+        {
+            return dataLibrary.ExecuteDataTable("SELECT SysPlanID, OrderNo, Status, CustConf, BSEStatus, BSERefNo, Remark FROM BSE_SysPlanRegi WHERE PlanType = @PlanType AND OrderNo = @OrderNo ORDER BY SysPlanID",
+                new DBParameters { { "PlanType", planType }, { "OrderNo", orderNo } });
+        }
+
+        /// <summary>
+        /// Records the client's confirmation, and the login when one is given (not 0).
+        /// </summary>
+        private bool ConfirmPlan(string planType, string sysPlanID, int status, int logiDetaID)
+        {
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_SysPlanRegi SET CustConf = @CustConf, LogiDetaID = CASE WHEN @LogiDetaID = 0 THEN LogiDetaID ELSE @LogiDetaID END "
+                + "WHERE PlanType = @PlanType AND SysPlanID = @SysPlanID",
+                new DBParameters { { "CustConf", status }, { "LogiDetaID", logiDetaID }, { "PlanType", planType }, { "SysPlanID", sysPlanID } }) > 0;
+        }
+
+        private bool UpdatePlanByBSE(string planType, string keyColumn, string keyValue, int status, string bseRefNo, string remark, int sysPlanID)
+        {
+            return dataLibrary.ExecuteNonQuery("UPDATE BSE_SysPlanRegi SET BSEStatus = @BSEStatus, BSERefNo = @BSERefNo, Remark = @Remark "
+                + "WHERE PlanType = @PlanType AND " + keyColumn + " = @KeyValue AND SysPlanID = @SysPlanID",
+                new DBParameters { { "BSEStatus", status }, { "BSERefNo", bseRefNo }, { "Remark", remark }, { "PlanType", planType }, { "KeyValue", keyValue }, { "SysPlanID", sysPlanID } }) > 0;
+        }
+
+        private bool DeletePlan(string planType, int sysPlanID)
+        {
+            return dataLibrary.ExecuteNonQuery("DELETE FROM BSE_SysPlanRegi WHERE PlanType = @PlanType AND SysPlanID = @SysPlanID",
+                new DBParameters { { "PlanType", planType }, { "SysPlanID", sysPlanID } }) > 0;
+        }
+
+        #endregion
+
         public DataTable GetBrokarageDetail(int fromPage, int tillPage, int arnID, int fundcateID, string OrderByClaus)
         {
             throw new NotImplementedException();
@@ -1184,57 +1369,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             throw new NotImplementedException();
         }
 
-        public DataTable GetBSEXSIPOrderDeta(string xsipOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteXsipRegistrationData(int xsipID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateXSIPCustomerOrderConfirmation(string xsipID, int Status, int LogiDetaID = 0)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateXSIPOrderConfirmationByBSE(string mandateid, int Status, string BSEOrderRefNo, string Remark, int xsiprefid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEXSIPRegistrationRow(int xsipID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEXSIPOrderStatusDetail(string xsipOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
         public DataTable GetGroupMembData(int membID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveXSIPRegistration(DataTable xsipRegistration)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSEISIPOrderDeta(string xsipOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateISIPCustomerOrderConfirmation(string xsipID, int Status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveISIPRegistration(DataTable xsipRegistration)
         {
             throw new NotImplementedException();
         }
@@ -1245,81 +1380,6 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         public Hashtable AutoCreateMember(int NLLogID, int loginType, int userID, int createIn, string groupCode, string[] memberName, int invokedFrom, int IsGroupHead, int IsUnMap, DataRow row)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSESWPOrderStatusDetail(string swpOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveSWPRegistration(DataTable swpRegistration)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSESWPRegistrationRow(int swpOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateSWPCustomerOrderConfirmation(string swpID, int Status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSESWPOrderDeta(string swpOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeleteswpRegistrationData(int swpID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateSWPOrderConfirmationByBSE(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSESTPOrderStatusDetail(string stpOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public string SaveSTPRegistration(DataTable stpRegistration)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSESTPRegistrationRow(int stpOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateSTPCustomerOrderConfirmation(string stpID, int Status)
-        {
-            throw new NotImplementedException();
-        }
-
-        public DataTable GetBSESTPOrderDeta(string stpOrderID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool DeletestpRegistrationData(int stpID)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateSTPOrderConfirmationByBSE(string OrderNo, int Status, string BSEOrderRefNo, string Remark, int orderdetailid)
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool UpdateBSEXSIPOrderStatusDetail(string xsipOrderID, string status)
         {
             throw new NotImplementedException();
         }

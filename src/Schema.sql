@@ -469,3 +469,27 @@ CREATE TABLE BSE_ChqColl (
     ChqChalID INTEGER REFERENCES BSE_ChqChal (ChqChalID),
     CollDate TEXT DEFAULT CURRENT_TIMESTAMP
 );
+
+-- Systematic plans; PlanType XSIP, ISIP, SWP or STP
+CREATE TABLE BSE_SysPlanRegi (
+    SysPlanID INTEGER PRIMARY KEY,
+    PlanType TEXT NOT NULL,
+    OrderNo TEXT,
+    MembID INTEGER,
+    BSEClieCode TEXT,
+    FundID INTEGER,
+    SchemeCode TEXT,
+    TargSchemeCode TEXT,
+    Amount REAL,
+    Frequency TEXT,
+    StarDate TEXT,
+    NoOfInst INTEGER,
+    MandID TEXT,
+    Status TEXT DEFAULT 'Pending',
+    CustConf INTEGER DEFAULT 0,
+    BSEStatus INTEGER,
+    BSERefNo TEXT,
+    Remark TEXT,
+    LogiDetaID INTEGER,
+    CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
