@@ -1359,29 +1359,67 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         #endregion
 
-        public DataTable GetBrokarageDetail(int fromPage, int tillPage, int arnID, int fundcateID, string OrderByClaus)
+        #region Groups and members from an import
+
+        /// <summary>
+        /// The prefix followed by the next three-digit number that no group code of the prefix
+        /// holds yet: "SMI" gives "SMI001", then "SMI002".
+        /// </summary>
+        public string GetNewGroupCode(string groupCodePrefix)
         {
-            throw new NotImplementedException();
+            int next = Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT COALESCE(MAX(CAST(substr(GrouCode, length(@Prefix) + 1) AS INTEGER)), 0) + 1 FROM Grou_Mast "
+                + "WHERE substr(GrouCode, 1, length(@Prefix)) = @Prefix", new DBParameters { { "Prefix", groupCodePrefix } }));
+            return groupCodePrefix + next.ToString("000");
         }
 
-        public DataTable GetServiceRequestMF(int RequID)
+        /// <summary>
+        /// Creates the group (code groupCode) when createIn is 0, else uses group createIn, and
+        /// the member in it from the name parts [first, middle, last, short], with the row's
+        /// folio and AMC code where it has them. Returns "GrouID" and "MembID".
+        /// </summary>
+        public Hashtable AutoCreateMember(int NLLogID, int loginType, int userID, int createIn, string groupCode, string[] memberName, int invokedFrom, int IsGroupHead, int IsUnMap, DataRow row)
         {
-            throw new NotImplementedException();
+            int grouID = createIn;
+            if (createIn == 0)
+            {
+                grouID = InsertRow("Grou_Mast", new DBParameters { { "GrouCode", groupCode }, { "GrouName", memberName[3] }, { "CreaBy", userID } });
+            }
+            DBParameters member = new DBParameters { { "GrouID", grouID }, { "FirsName", memberName[0] }, { "MiddName", memberName[1] }, { "LastName", memberName[2] },
+                { "ShorName", memberName[3] }, { "IsGrouHead", IsGroupHead }, { "NLLogID", NLLogID }, { "CreaBy", userID } };
+            foreach (string column in new[] { "FoliNumb", "AMCCode" }.Where(c => row.Table.Columns.Contains(c)))
+            {
+                member.Add(column, row[column]);
+            }
+            return new Hashtable { { "GrouID", grouID }, { "MembID", InsertRow("Memb_Mast", member) } };
         }
 
         public DataTable GetGroupMembData(int membID)
         {
-            throw new NotImplementedException();
+            return dataLibrary.ExecuteDataTable("SELECT m.*, g.GrouCode, g.GrouName FROM Memb_Mast m JOIN Grou_Mast g ON g.GrouID = m.GrouID WHERE m.MembID = @MembID",
+                new DBParameters { { "MembID", membID } });
         }
 
-        public string GetNewGroupCode(string groupCodePrefix)
+        #endregion
+
+        #region Service requests and brokerage
+
+        public DataTable GetServiceRequestMF(int RequID)
         {
-            throw new NotImplementedException();
+            return dataLibrary.ExecuteDataTable("SELECT r.*, f.FundName FROM Serv_Requ r LEFT JOIN BSE_Fund f ON f.FundID = r.FundID WHERE r.RequID = @RequID",
+                new DBParameters { { "RequID", RequID } });
         }
 
-        public Hashtable AutoCreateMember(int NLLogID, int loginType, int userID, int createIn, string groupCode, string[] memberName, int invokedFrom, int IsGroupHead, int IsUnMap, DataRow row)
+        /// <summary>
+        /// The ARN's brokerage rows of the fund category, in the caller's order, rows fromPage to
+        /// tillPage.
+        /// </summary>
+        public DataTable GetBrokarageDetail(int fromPage, int tillPage, int arnID, int fundcateID, string OrderByClaus)
         {
-            throw new NotImplementedException();
+            return dataLibrary.ExecuteDataTable("SELECT b.*, f.FundName FROM Brok_Deta b LEFT JOIN BSE_Fund f ON f.FundID = b.FundID WHERE b.ARNID = @ARNID AND b.FundCateID = @FundCateID "
+                + "ORDER BY " + (string.IsNullOrEmpty(OrderByClaus) ? "b.BrokID" : OrderByClaus) + " LIMIT @TillPage - @FromPage + 1 OFFSET @FromPage - 1",
+                new DBParameters { { "ARNID", arnID }, { "FundCateID", fundcateID }, { "FromPage", fromPage }, { "TillPage", tillPage } });
         }
+
+        #endregion
     }
 }

@@ -493,3 +493,50 @@ CREATE TABLE BSE_SysPlanRegi (
     LogiDetaID INTEGER,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
 );
+
+-- Groups and their members
+CREATE TABLE Grou_Mast (
+    GrouID INTEGER PRIMARY KEY,
+    GrouCode TEXT NOT NULL UNIQUE,
+    GrouName TEXT,
+    CreaBy INTEGER,
+    CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE Memb_Mast (
+    MembID INTEGER PRIMARY KEY,
+    GrouID INTEGER NOT NULL REFERENCES Grou_Mast (GrouID),
+    FirsName TEXT,
+    MiddName TEXT,
+    LastName TEXT,
+    ShorName TEXT,
+    IsGrouHead INTEGER DEFAULT 0,
+    NLLogID INTEGER,
+    CreaBy INTEGER,
+    FoliNumb TEXT,
+    AMCCode TEXT,
+    CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Service requests and brokerage
+CREATE TABLE Serv_Requ (
+    RequID INTEGER PRIMARY KEY,
+    MembID INTEGER,
+    RequType TEXT,
+    FundID INTEGER,
+    FoliNumb TEXT,
+    Amount REAL,
+    Status TEXT,
+    Remark TEXT,
+    RequDate TEXT DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE Brok_Deta (
+    BrokID INTEGER PRIMARY KEY,
+    ARNID INTEGER,
+    FundCateID INTEGER,
+    FundID INTEGER,
+    UpfrRate REAL,
+    TrailRate REAL,
+    FromDate TEXT
+);
