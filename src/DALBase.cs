@@ -111,10 +111,14 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             return "instr(',' || REPLACE(@" + parameterName + ", ' ', '') || ',', ',' || " + column + " || ',') > 0";
         }
 
-        protected string WhereClause(string tableName, DBParameters filters, string alias = null)
+        /// <summary>
+        /// " WHERE " (or the keyword given, such as " AND ") and a condition for each filter that
+        /// names a column of the table; "" when none does.
+        /// </summary>
+        protected string WhereClause(string tableName, DBParameters filters, string alias = null, string keyword = " WHERE ")
         {
             List<string> columns = filters == null ? new List<string>() : GetColumns(tableName).Where(c => filters[c] != null).ToList();
-            return columns.Count == 0 ? "" : " WHERE " + string.Join(" AND ", columns.Select(c => (alias == null ? "" : alias + ".") + c + " = @" + filters[c].Name));
+            return columns.Count == 0 ? "" : keyword + string.Join(" AND ", columns.Select(c => (alias == null ? "" : alias + ".") + c + " = @" + filters[c].Name));
         }
     }
 }

@@ -991,7 +991,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         public DataSet GetBSEPendingOrdersDetails(DBParameters parameters)
         {
-            return GetOrderAndDetails("SELECT OrderID FROM BSE_PurcOrde WHERE Status = 'Pending' AND CustConf = 1" + WhereClause("BSE_PurcOrde", parameters).Replace(" WHERE ", " AND "), parameters);
+            return GetOrderAndDetails("SELECT OrderID FROM BSE_PurcOrde WHERE Status = 'Pending' AND CustConf = 1" + WhereClause("BSE_PurcOrde", parameters, null, " AND "), parameters);
         }
 
         public DataTable GetBSECurrentOrderStatus(string orderID)
@@ -1139,7 +1139,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         /// </summary>
         public DataSet GetBSEChequeChallanGeneration(DBParameters parameters)
         {
-            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_ChqColl WHERE ChqChalID IS NULL" + WhereClause("BSE_ChqColl", parameters).Replace(" WHERE ", " AND ") + " ORDER BY ChequeID", parameters);
+            return dataLibrary.ExecuteDataSet("SELECT * FROM BSE_ChqColl WHERE ChqChalID IS NULL" + WhereClause("BSE_ChqColl", parameters, null, " AND ") + " ORDER BY ChequeID", parameters);
         }
 
         public bool SaveChequeCollectionOrder(DBParameters parameters)
