@@ -14,16 +14,26 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
     public abstract class DALBase
     {
         protected DataLib dataLibrary = null;
+        private Dictionary<string, List<string>> tableColumns = new Dictionary<string, List<string>>();
 
         protected DALBase(DataLib datalib)
         {
             dataLibrary = datalib;
         }
 
+        /// <summary>
+        /// The table's columns, read from the schema once for this object, so that a loop over
+        /// rows does not read them again for every row.
+        /// </summary>
         protected List<string> GetColumns(string tableName)
         {
-            DataTable dtColumns = dataLibrary.ExecuteDataTable("SELECT name FROM pragma_table_info(@TableName)", new DBParameters { { "TableName", tableName } });
-            return dtColumns.Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToList();
+            if (!tableColumns.TryGetValue(tableName, out List<string> columns))
+            {
+                DataTable dtColumns = dataLibrary.ExecuteDataTable("SELECT name FROM pragma_table_info(@TableName)", new DBParameters { { "TableName", tableName } });
+                columns = dtColumns.Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToList();
+                tableColumns.Add(tableName, columns);
+            }
+            return columns;
         }
 
         /// <summary>
