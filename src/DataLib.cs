@@ -80,7 +80,8 @@ namespace Bralerio.Shared.DataAccess
                 foreach (DBParameter parameter in parameters)
                 {
                     // Microsoft.Data.Sqlite would bind a decimal as text, which compares above
-                    // every number; as a REAL it compares as SQL Server's decimal does.
+                    // every number; as a REAL one value compares as SQL Server's decimal does,
+                    // but a sum of REALs keeps a float remainder, so the SQL rounds sums of money.
                     object value = parameter.Value is decimal ? Convert.ToDouble(parameter.Value) : parameter.Value;
                     command.Parameters.AddWithValue("@" + parameter.Name, value ?? DBNull.Value);
                 }

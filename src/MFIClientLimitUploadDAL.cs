@@ -57,12 +57,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         /// <summary>
-        /// Writes the rows and counts and totals what now stands under their new ids.
+        /// Writes the rows and counts and totals, to the paisa, what now stands under their new ids.
         /// </summary>
         private string SaveAmounts(string tableName, string idColumn, DataTable rows)
         {
             List<int> ids = InsertRows(tableName, rows);
-            DataTable dtWritten = dataLibrary.ExecuteDataTable("SELECT COUNT(*) AS Rows, TOTAL(Amount) AS Amount FROM " + tableName
+            DataTable dtWritten = dataLibrary.ExecuteDataTable("SELECT COUNT(*) AS Rows, ROUND(TOTAL(Amount), 2) AS Amount FROM " + tableName
                 + " WHERE " + idColumn + " BETWEEN @FirstID AND @LastID",
                 new DBParameters { { "FirstID", ids.DefaultIfEmpty(0).Min() }, { "LastID", ids.DefaultIfEmpty(0).Max() } });
             return dtWritten.Rows[0]["Rows"] + " records of total amount " + Convert.ToDecimal(dtWritten.Rows[0]["Amount"]).ToString("0.00");
@@ -80,7 +80,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
 
         public DataTable GetLedgerAmountByCustRegiID(int CustRegiID)
         {
-            return dataLibrary.ExecuteDataTable("SELECT @CustRegiID AS CustRegiID, TOTAL(Amount) AS Amount FROM MFI_ClieLedg WHERE CustRegiID = @CustRegiID",
+            return dataLibrary.ExecuteDataTable("SELECT @CustRegiID AS CustRegiID, ROUND(TOTAL(Amount), 2) AS Amount FROM MFI_ClieLedg WHERE CustRegiID = @CustRegiID",
                 new DBParameters { { "CustRegiID", CustRegiID } });
         }
 
@@ -95,11 +95,12 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         /// <summary>
-        /// True when the client's ledger amount (CustRegiID) covers the order's Amount.
+        /// True when the client's ledger amount (CustRegiID), summed to the paisa, covers the
+        /// order's Amount.
         /// </summary>
         public bool ValidateMFIOrder(DBParameters parameters)
         {
-            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT TOTAL(Amount) >= @Amount FROM MFI_ClieLedg WHERE CustRegiID = @CustRegiID", parameters)) == 1;
+            return Convert.ToInt32(dataLibrary.ExecuteScalar("SELECT ROUND(TOTAL(Amount), 2) >= @Amount FROM MFI_ClieLedg WHERE CustRegiID = @CustRegiID", parameters)) == 1;
         }
     }
 }

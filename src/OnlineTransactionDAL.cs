@@ -1155,7 +1155,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         {
             parameters.Add("ChqChalID", InsertRow("BSE_ChqChal", parameters));
             return dataLibrary.ExecuteNonQuery("UPDATE BSE_ChqColl SET ChqChalID = @ChqChalID WHERE ChqChalID IS NULL AND " + InList("ChequeID", "ChequeIDs") + "; "
-                + "UPDATE BSE_ChqChal SET TotalAmt = (SELECT TOTAL(Amount) FROM BSE_ChqColl WHERE ChqChalID = @ChqChalID) WHERE ChqChalID = @ChqChalID;", parameters) > 0;
+                + "UPDATE BSE_ChqChal SET TotalAmt = (SELECT ROUND(TOTAL(Amount), 2) FROM BSE_ChqColl WHERE ChqChalID = @ChqChalID) WHERE ChqChalID = @ChqChalID;", parameters) > 0;
         }
 
         public bool DeleteChequeCollectionOrder(string ChequeID)

@@ -66,6 +66,11 @@ namespace Backend.Tests
             Assert.True(bl.ValidateMFIOrder(new DBParameters { { "CustRegiID", 7 }, { "Amount", 300 } }));
             Assert.False(bl.ValidateMFIOrder(new DBParameters { { "CustRegiID", 7 }, { "Amount", 300.01m } }));
             Assert.False(bl.ValidateMFIOrder(new DBParameters { { "CustRegiID", 8 }, { "Amount", 1 } }));
+
+            bl.SaveClieLedgEntry(new DBParameters { { "CustRegiID", 303 }, { "Amount", 2500.35m } });
+            bl.SaveClieLedgEntry(new DBParameters { { "CustRegiID", 303 }, { "Amount", 0.45m } });
+            Assert.Equal(2500.8, bl.GetLedgerAmountByCustRegiID(303).Rows[0]["Amount"]);
+            Assert.True(bl.ValidateMFIOrder(new DBParameters { { "CustRegiID", 303 }, { "Amount", 2500.80m } }));
         }
     }
 }
