@@ -715,10 +715,15 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         #region BSE mandates
 
         /// <summary>
-        /// Writes the first mandate row with the documents and returns its MandRegiID.
+        /// Writes the first mandate row with the documents and returns its MandRegiID; a blank
+        /// table writes nothing and returns 0.
         /// </summary>
         public int SaveMandateRegistration(DataTable CustomerDetails, DataTable Documents)
         {
+            if (CustomerDetails.Rows.Count == 0)
+            {
+                return 0;
+            }
             int mandRegiID = InsertRow("BSE_MandRegi", RowValues(CustomerDetails.Rows[0]));
             if (Documents != null)
             {

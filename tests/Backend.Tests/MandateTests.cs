@@ -19,6 +19,7 @@ namespace Backend.Tests
         [Fact]
         public void MandateIsRegisteredListedAndDeleted()
         {
+            Assert.Equal(0, bl.SaveMandateRegistration(Table(Mandate), Table("DocuType", "Cheque")));
             int mandRegiID = bl.SaveMandateRegistration(Table(Mandate, 5, 2, 1, "C1", "SI", 1, "111", "HDFC01", 50000), Table("DocuType", "Cheque"));
             DataTable saved = bl.SaveBSEMandate(Table(Mandate, 5, 2, 1, "C1", "SI", 2, "222", "SBIN01", 9000, 6, 3, 1, "C2", "SI", 1, "333", "SBIN01", 100));
             dataLib.ExecuteNonQuery("INSERT INTO BSE_CustRegi (BSEClieCode, MembID) VALUES ('C1', 5); INSERT INTO IFSC_Bank (IFSCCode, BankName, BranName) VALUES ('SBIN01', 'SBI', 'Fort'); "
