@@ -31,8 +31,9 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
         }
 
         /// <summary>
-        /// Writes each login row with the flags, password and IFA given, maps it to the rows'
-        /// members and to the AMCs in dtempamcs, and unmaps the comma-separated deleteMemb.
+        /// Writes each login row with the flags, password and IFA given, maps it to the row's
+        /// member where it has one and to the AMCs in dtempamcs, and unmaps the comma-separated
+        /// deleteMemb.
         /// </summary>
         public bool SaveBSEStarLoginData(DataTable dtSaveBSEData, int DefaMobiOrder, string Password, int ifaid, bool isOrderConfirm, DataTable dtempamcs, string deleteMemb)
         {
@@ -41,7 +42,7 @@ namespace Bralerio.AppServices.DataAccess.DAL.VMGold.MFWE
             {
                 DBParameters values = RowValues(row, extra);
                 values.Add("LogiDetaID", InsertRow("BSE_LogiDeta", values));
-                if (values["MembID"] != null)
+                if (values["MembID"] != null && values["MembID"].Value != DBNull.Value)
                 {
                     InsertRow("BSE_LogiDeta_Map", values);
                 }

@@ -41,6 +41,16 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void LoginWithoutMemberIsSavedUnmapped()
+        {
+            Assert.True(bl.SaveBSEStarLoginData(Table("LogiName, MembID", "star1", 11, "star2", System.DBNull.Value), 0, "pw", 3, false, null, ""));
+
+            DataSet saved = bl.GetBSEStarLoginData();
+            Assert.Equal(2, saved.Tables[0].Rows.Count);
+            Assert.Single(saved.Tables[2].Rows);
+        }
+
+        [Fact]
         public void DeletedMemberIsNoLongerMapped()
         {
             bl.SaveBSEStarLoginData(Table("LogiName, MembID", "star1", 11, "star2", 12), 0, "pw", 3, false, null, "");
