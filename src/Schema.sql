@@ -1,12 +1,14 @@
 -- The one schema of the back end, for SQLite (which stands in for SQL Server here). Run once
--- through DataLib on a new database.
+-- through DataLib on a new database. The tables are STRICT, so that, as in SQL Server, a column
+-- holds only values of its type: a number in text form is converted, and a value such as '' in
+-- a number column is refused instead of being stored as text.
 
 -- Client limit uploads
 CREATE TABLE MFI_FileStru (
     StruID INTEGER PRIMARY KEY,
     StruName TEXT NOT NULL,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE MFI_FileStruDeta (
     StruDetaID INTEGER PRIMARY KEY,
@@ -14,7 +16,7 @@ CREATE TABLE MFI_FileStruDeta (
     ColuName TEXT NOT NULL,
     ColuOrde INTEGER,
     DataType TEXT
-);
+) STRICT;
 
 CREATE TABLE MFI_ClieLedg (
     LedgID INTEGER PRIMARY KEY,
@@ -23,7 +25,7 @@ CREATE TABLE MFI_ClieLedg (
     Amount REAL NOT NULL,
     Remark TEXT,
     LedgDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE MFI_ClieLedgPendLog (
     PendLogID INTEGER PRIMARY KEY,
@@ -32,7 +34,7 @@ CREATE TABLE MFI_ClieLedgPendLog (
     Amount REAL,
     Remark TEXT,
     LogDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 -- NSE transactions
 CREATE TABLE NSE_OrdeMast (
@@ -50,7 +52,7 @@ CREATE TABLE NSE_OrdeMast (
     ACHMandID TEXT,
     ACHStatus TEXT,
     OrderDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE NSE_OrdeDeta (
     OrderDetaID INTEGER PRIMARY KEY,
@@ -63,7 +65,7 @@ CREATE TABLE NSE_OrdeDeta (
     NSERefID TEXT,
     NSERemark TEXT,
     NSETranID TEXT
-);
+) STRICT;
 
 CREATE TABLE NSE_FundMinAmt (
     MinAmtID INTEGER PRIMARY KEY,
@@ -73,13 +75,13 @@ CREATE TABLE NSE_FundMinAmt (
     MinAmt REAL,
     MaxAmt REAL,
     MultAmt REAL
-);
+) STRICT;
 
 CREATE TABLE NSE_TaxStat (
     TaxStatID INTEGER PRIMARY KEY,
     TaxStatCode TEXT,
     Description TEXT
-);
+) STRICT;
 
 CREATE TABLE NSE_CustRegi (
     NSECustRegiID INTEGER PRIMARY KEY,
@@ -91,7 +93,7 @@ CREATE TABLE NSE_CustRegi (
     Status TEXT,
     DocuStatus INTEGER DEFAULT 0,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE NSE_MandRegi (
     NSEMandRegiID INTEGER PRIMARY KEY,
@@ -106,7 +108,7 @@ CREATE TABLE NSE_MandRegi (
     UMRN TEXT,
     Status TEXT,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE NSE_MembBank (
     BankID INTEGER PRIMARY KEY,
@@ -117,25 +119,25 @@ CREATE TABLE NSE_MembBank (
     BankName TEXT,
     AccoType TEXT,
     DefaFlag INTEGER DEFAULT 0
-);
+) STRICT;
 
 CREATE TABLE NSE_AMC (
     AMCID INTEGER PRIMARY KEY,
     AMCCode TEXT,
     AMCName TEXT
-);
+) STRICT;
 
 CREATE TABLE NSE_DistAMC_Map (
     DistID INTEGER NOT NULL,
     AMCID INTEGER NOT NULL REFERENCES NSE_AMC (AMCID)
-);
+) STRICT;
 
 CREATE TABLE NSE_Master (
     MastID INTEGER PRIMARY KEY,
     MastType INTEGER NOT NULL,
     MastCode TEXT,
     MastDesc TEXT
-);
+) STRICT;
 
 -- BSE StAR logins, their members and AMCs
 CREATE TABLE BSE_LogiDeta (
@@ -150,7 +152,7 @@ CREATE TABLE BSE_LogiDeta (
     DefaMobiOrder INTEGER DEFAULT 0,
     IsOrdeConf INTEGER DEFAULT 0,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE BSE_LogiDeta_Map (
     LogiMapID INTEGER PRIMARY KEY,
@@ -159,17 +161,17 @@ CREATE TABLE BSE_LogiDeta_Map (
     Password1 TEXT,
     Password2 TEXT,
     Password3 TEXT
-);
+) STRICT;
 
 CREATE TABLE BSE_LogiDeta_AMC (
     LogiDetaID INTEGER NOT NULL REFERENCES BSE_LogiDeta (LogiDetaID),
     AMCID INTEGER NOT NULL
-);
+) STRICT;
 
 CREATE TABLE IFA_MobiAppl (
     IFAID INTEGER PRIMARY KEY,
     PackName TEXT
-);
+) STRICT;
 
 CREATE TABLE NSE_LogiDeta (
     NSELogiDetaID INTEGER PRIMARY KEY,
@@ -179,7 +181,7 @@ CREATE TABLE NSE_LogiDeta (
     LogiName TEXT,
     Password TEXT,
     BrokCode TEXT
-);
+) STRICT;
 
 -- Distributors: ARN, EUIN and sub-brokers
 CREATE TABLE ARN_Mast (
@@ -187,7 +189,7 @@ CREATE TABLE ARN_Mast (
     ARNCode TEXT,
     ARNName TEXT,
     DistID INTEGER
-);
+) STRICT;
 
 CREATE TABLE ARN_EUIN (
     EUINID INTEGER PRIMARY KEY,
@@ -195,7 +197,7 @@ CREATE TABLE ARN_EUIN (
     EUINNo TEXT,
     EmplName TEXT,
     DistID INTEGER
-);
+) STRICT;
 
 CREATE TABLE ARN_SubBrok (
     SubBrokID INTEGER PRIMARY KEY,
@@ -203,7 +205,7 @@ CREATE TABLE ARN_SubBrok (
     SubBrokName TEXT,
     ARNCode TEXT,
     EUINNo TEXT
-);
+) STRICT;
 
 -- AMCs, schemes, NAVs, folios and systematic plan days
 CREATE TABLE BSE_AMC (
@@ -211,12 +213,12 @@ CREATE TABLE BSE_AMC (
     AMCCode TEXT,
     AMCName TEXT,
     RegiCode TEXT
-);
+) STRICT;
 
 CREATE TABLE BSE_DistAMC_Map (
     DistID INTEGER NOT NULL,
     AMCID INTEGER NOT NULL REFERENCES BSE_AMC (AMCID)
-);
+) STRICT;
 
 CREATE TABLE BSE_Fund (
     FundID INTEGER PRIMARY KEY,
@@ -234,14 +236,14 @@ CREATE TABLE BSE_Fund (
     PurcAllow INTEGER DEFAULT 1,
     RedeAllow INTEGER DEFAULT 1,
     SwitAllow INTEGER DEFAULT 1
-);
+) STRICT;
 
 CREATE TABLE BSE_FundNAV (
     NAVID INTEGER PRIMARY KEY,
     FundID INTEGER NOT NULL REFERENCES BSE_Fund (FundID),
     NAVDate TEXT NOT NULL,
     NAV REAL NOT NULL
-);
+) STRICT;
 
 CREATE TABLE BSE_Foli (
     FoliID INTEGER PRIMARY KEY,
@@ -249,7 +251,7 @@ CREATE TABLE BSE_Foli (
     MembID INTEGER,
     FundID INTEGER REFERENCES BSE_Fund (FundID),
     Units REAL
-);
+) STRICT;
 
 -- PlanType SIP or STP
 CREATE TABLE BSE_PlanDays (
@@ -261,7 +263,7 @@ CREATE TABLE BSE_PlanDays (
     PlanDates TEXT,
     MinAmt REAL,
     MinInst INTEGER
-);
+) STRICT;
 
 -- BSE client registration
 CREATE TABLE BSE_CustRegi (
@@ -289,7 +291,7 @@ CREATE TABLE BSE_CustRegi (
     ClieSign3 TEXT,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP,
     UpdaDate TEXT
-);
+) STRICT;
 
 CREATE TABLE BSE_CustDocu (
     DocuID INTEGER PRIMARY KEY,
@@ -298,7 +300,7 @@ CREATE TABLE BSE_CustDocu (
     DocuName TEXT,
     DocuStatus INTEGER DEFAULT 0,
     DocuUploDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE BSE_CustLogiDeta_Map (
     CustLogiMapID INTEGER PRIMARY KEY,
@@ -309,13 +311,13 @@ CREATE TABLE BSE_CustLogiDeta_Map (
     Remark TEXT,
     DocuStatus INTEGER DEFAULT 0,
     DocuUploDate TEXT
-);
+) STRICT;
 
 CREATE TABLE BSE_State (
     StateID INTEGER PRIMARY KEY,
     StateCode TEXT,
     StateName TEXT
-);
+) STRICT;
 
 -- FATCA, video KYC, financial circumstances and risk appetite
 CREATE TABLE BSE_Fatca (
@@ -329,7 +331,7 @@ CREATE TABLE BSE_Fatca (
     Status TEXT,
     RespMsg TEXT,
     StatFlag INTEGER DEFAULT 0
-);
+) STRICT;
 
 CREATE TABLE BSE_VideoKyc (
     VideoKycID INTEGER PRIMARY KEY,
@@ -339,7 +341,7 @@ CREATE TABLE BSE_VideoKyc (
     VideoLink TEXT,
     Status TEXT,
     KycDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE BSE_FinCir (
     FinCirID INTEGER PRIMARY KEY,
@@ -348,14 +350,14 @@ CREATE TABLE BSE_FinCir (
     IncoSlab TEXT,
     NetWorth REAL,
     IncoSource TEXT
-);
+) STRICT;
 
 CREATE TABLE BSE_RiskAnsw (
     AnswID INTEGER PRIMARY KEY,
     QuesID INTEGER,
     AnswText TEXT,
     Score INTEGER NOT NULL
-);
+) STRICT;
 
 CREATE TABLE BSE_RiskAppe (
     RiskAppeID INTEGER PRIMARY KEY,
@@ -363,7 +365,7 @@ CREATE TABLE BSE_RiskAppe (
     MaxScore INTEGER NOT NULL,
     RiskProfile TEXT,
     Description TEXT
-);
+) STRICT;
 
 -- BSE mandates and the IFSC bank master
 CREATE TABLE BSE_MandRegi (
@@ -387,14 +389,14 @@ CREATE TABLE BSE_MandRegi (
     DocuStatus INTEGER DEFAULT 0,
     FileStatus INTEGER DEFAULT 0,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE BSE_MandDocu (
     MandDocuID INTEGER PRIMARY KEY,
     MandRegiID INTEGER NOT NULL REFERENCES BSE_MandRegi (MandRegiID),
     DocuType TEXT,
     DocuName TEXT
-);
+) STRICT;
 
 CREATE TABLE IFSC_Bank (
     IFSCBankID INTEGER PRIMARY KEY,
@@ -403,7 +405,7 @@ CREATE TABLE IFSC_Bank (
     BranName TEXT,
     City TEXT,
     MICRCode TEXT
-);
+) STRICT;
 
 -- BSE purchase orders, their detail rows, the order log, cheques and deposit challans
 CREATE TABLE BSE_PurcOrde (
@@ -424,7 +426,7 @@ CREATE TABLE BSE_PurcOrde (
     UPIStatus TEXT,
     ParentOrderID INTEGER,
     OrderDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE BSE_PurcOrdeDeta (
     OrderDetaID INTEGER PRIMARY KEY,
@@ -437,7 +439,7 @@ CREATE TABLE BSE_PurcOrdeDeta (
     BSEOrderRefNo TEXT,
     Remark TEXT,
     PlacCount INTEGER DEFAULT 1
-);
+) STRICT;
 
 CREATE TABLE BSE_OrdeLog (
     OrdeLogID INTEGER PRIMARY KEY,
@@ -448,7 +450,7 @@ CREATE TABLE BSE_OrdeLog (
     Request TEXT,
     Response TEXT,
     LogDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE BSE_ChqChal (
     ChqChalID INTEGER PRIMARY KEY,
@@ -456,7 +458,7 @@ CREATE TABLE BSE_ChqChal (
     ChalDate TEXT,
     BankName TEXT,
     TotalAmt REAL
-);
+) STRICT;
 
 CREATE TABLE BSE_ChqColl (
     ChequeID INTEGER PRIMARY KEY,
@@ -468,7 +470,7 @@ CREATE TABLE BSE_ChqColl (
     Amount REAL,
     ChqChalID INTEGER REFERENCES BSE_ChqChal (ChqChalID),
     CollDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 -- Systematic plans; PlanType XSIP, ISIP, SWP or STP
 CREATE TABLE BSE_SysPlanRegi (
@@ -492,7 +494,7 @@ CREATE TABLE BSE_SysPlanRegi (
     Remark TEXT,
     LogiDetaID INTEGER,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 -- Groups and their members
 CREATE TABLE Grou_Mast (
@@ -501,7 +503,7 @@ CREATE TABLE Grou_Mast (
     GrouName TEXT,
     CreaBy INTEGER,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE Memb_Mast (
     MembID INTEGER PRIMARY KEY,
@@ -516,7 +518,7 @@ CREATE TABLE Memb_Mast (
     FoliNumb TEXT,
     AMCCode TEXT,
     CreaDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 -- Service requests and brokerage
 CREATE TABLE Serv_Requ (
@@ -529,7 +531,7 @@ CREATE TABLE Serv_Requ (
     Status TEXT,
     Remark TEXT,
     RequDate TEXT DEFAULT CURRENT_TIMESTAMP
-);
+) STRICT;
 
 CREATE TABLE Brok_Deta (
     BrokID INTEGER PRIMARY KEY,
@@ -539,4 +541,4 @@ CREATE TABLE Brok_Deta (
     UpfrRate REAL,
     TrailRate REAL,
     FromDate TEXT
-);
+) STRICT;

@@ -1,6 +1,7 @@
 using System.Data;
 using Bralerio.AppServices.BusinessLogic.VMGold.MFWE;
 using Bralerio.Shared.DataAccess;
+using Microsoft.Data.Sqlite;
 using Xunit;
 
 namespace Backend.Tests
@@ -44,6 +45,9 @@ namespace Backend.Tests
             bl.DeleteClientUploadLimitData(System.Convert.ToInt32(rows.Rows[0]["LedgID"]));
             Assert.Equal(250.0, bl.GetLedgerAmountByCustRegiID(1).Rows[0]["Amount"]);
             Assert.Equal(500.5, bl.GetLedgerAmountByCustRegiID(2).Rows[0]["Amount"]);
+
+            Assert.Throws<SqliteException>(() => bl.SaveClientLimitUploadFile(Table("CustRegiID, Amount", 5, ""), ref output));
+            Assert.Empty(bl.GetDetailsData(new DBParameters { { "CustRegiID", 5 } }).Rows);
         }
 
         [Fact]
