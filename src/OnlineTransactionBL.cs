@@ -1152,8 +1152,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
             DataSet dtGetData = null;
             try
             {
-                // The empty DataSet is replaced at once by the data-layer result.
-                dtGetData = new DataSet();
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
                  dtGetData = iOnlineTransactionDAL.GetPurchaseDetails(membID, CustRegiId, CallFrom);
                 return dtGetData;
@@ -1207,7 +1205,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
             DataTable dtGetData = null;
             try
             {
-                dtGetData = new DataTable();
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
                  dtGetData = iOnlineTransactionDAL.GetCustomerTableViewData(membID, CustRegiId, Orderby);
                 return dtGetData;
@@ -2073,7 +2070,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
                                 if (row["GrouCode"].ToString() != "")
                                     groupCode = row["GrouCode"].ToString();
                             }
-                            ht = new Hashtable();
                             ht = iOnlineTransactionDAL.AutoCreateMember(Convert.ToInt32(row["NLLogID"]), loginType, userID, createIn, groupCode, memberName, invokedFrom, IsGroupHead, IsUnMap, row);
                             if (ht != null)
                             {
@@ -2803,7 +2799,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
         }
         public DataSet GetBseLogOrder(DBParameters parameters)
         {
-            DataSet ds = new DataSet();
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
@@ -3292,7 +3287,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
         }
         public DataSet UpdateChildOrder(DBParameters parameters)
         {
-            DataSet ds = new DataSet();
+            DataSet ds = null;
             try
             {
                 iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
@@ -3310,7 +3305,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
 
         public DataSet UpdateUPIDetails(DBParameters parameters)
         {
-            DataSet ds = new DataSet();
+            DataSet ds = null;
             try
             {
                 iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
@@ -3368,8 +3363,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
             DataSet dtGetData = null;
             try
             {
-                // The empty DataSet is replaced at once by the data-layer result.
-                dtGetData = new DataSet();
                 iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
                 dtGetData = iOnlineTransactionDAL.GetPurchaseDetailsForMandate(membID, CustRegiId, CallFrom);
                 return dtGetData;

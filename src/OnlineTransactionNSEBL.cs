@@ -369,9 +369,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
             DataSet dsRetVal = null;
             try
             {
-                // This empty DataSet is replaced by the DAL result on the next assignment, so it
-                // is never returned.
-                dsRetVal = new DataSet();
                 iOnlineTransactionDAL = (IOnlineTransactionNSEDAL)this.GetDALObject(DALClassList.OnlineTransactionNSEDAL);
 
                 dsRetVal = iOnlineTransactionDAL.GetNSEPurchaseDetails(parameters);
