@@ -900,8 +900,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
         /// <returns>if less than 1 then it is blank</returns>
         public int SaveMandateRegistration(DataTable CustomerDetails, DataTable Documents)
         {
-            bool status = false;
-
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
@@ -1017,7 +1015,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
         }
         public bool DeleteRegistredCustomerDetails(string CustRegiId)
         {
-            DataTable CustDetails = null;
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
@@ -1030,7 +1027,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
             }
             finally
             {
-                CustDetails = null;
 
             }
         }
@@ -1970,7 +1966,6 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
             int membid = 0;
             string FolioNumber = string.Empty;
             string AMCCode = string.Empty;
-            System.Data.DataRow[] arPan = null;
             int loginType = 0;
             try
             {
