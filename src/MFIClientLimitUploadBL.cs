@@ -266,7 +266,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
 
                 // Unlike the save methods, the DAL's boolean is passed back as is, so false here
                 // is a real validation result.
-                return (iClientLimitUploadDAL.ValidateMFIOrder(parameters));
+                return iClientLimitUploadDAL.ValidateMFIOrder(parameters);
             }
             catch
             {

@@ -1404,11 +1404,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
 
         public string GetBSEStateID(string stateCode)
         {
-            string stateID = string.Empty;
             try
             {
                 iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
-                return stateID = iOnlineTransactionDAL.GetBSEStateID(stateCode);
+                return iOnlineTransactionDAL.GetBSEStateID(stateCode);
             }
             catch
             {
@@ -1422,11 +1421,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
 
         public DataTable GetBSECurrentOrderStatus(string orderID)
         {
-            DataTable dtGetData = null;
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
-                 return dtGetData = iOnlineTransactionDAL.GetBSECurrentOrderStatus(orderID);
+                 return iOnlineTransactionDAL.GetBSECurrentOrderStatus(orderID);
             }
             catch
             {
@@ -1440,11 +1438,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
 
         public string GetBSEStateCode(int stateID)
         {
-            string stateID1 = string.Empty;
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
-                 return stateID1 = iOnlineTransactionDAL.GetBSEStateCode(stateID);
+                 return iOnlineTransactionDAL.GetBSEStateCode(stateID);
             }
             catch
             {
@@ -2035,7 +2032,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
                                 if (groupCode.Length == 0)
                                 {
                                     int memberNameInd = 0;
-                                    if (memberName[memberName.Length - 2].ToString().Trim() != "")
+                                    if (memberName[memberName.Length - 2].Trim() != "")
                                     {
                                         memberNameInd = memberName.Length - 2;
                                     }
@@ -3005,11 +3002,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
 
         public string GetBselogIDbyMem(int membid)
         {
-            string logiid = string.Empty;
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
-                 return logiid = iOnlineTransactionDAL.GetBselogIDbyMem(membid);
+                 return iOnlineTransactionDAL.GetBselogIDbyMem(membid);
             }
             catch
             {
@@ -3022,11 +3018,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
         }
         public string GetCustRegiID(string custid)
         {
-            string result = string.Empty;
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
-                 return result = iOnlineTransactionDAL.GetCustRegiID(custid);
+                 return iOnlineTransactionDAL.GetCustRegiID(custid);
 
             }
             catch
@@ -3046,11 +3041,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MFWE
         }
         public string GetBselogIDbyMembLogiID(int membid)
         {
-            string logiid = string.Empty;
             try
             {
                  iOnlineTransactionDAL = (IOnlineTransactionDAL)GetDALObject(DALClassList.OnlineTransactionDAL);
-                 return logiid = iOnlineTransactionDAL.GetBselogIDbyMembLogiID(membid);
+                 return iOnlineTransactionDAL.GetBselogIDbyMembLogiID(membid);
             }
             catch
             {
